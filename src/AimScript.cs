@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class AimScript : MonoBehaviour {
+	public float moveSpeed;
+	
+	bool isMouseDown;
+	Vector3 curPos;
+	Vector3 prevPos;
+	Vector3 differenceVect;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			isMouseDown = true;
+		}
+		
+		if (Input.GetMouseButtonUp(0))
+		{
+			isMouseDown = false;
+		}
+		
+		if (isMouseDown == true)
+		{
+			// curPos still holds the last frame of the previous drag, so the first frame of a new
+			// drag can rotate by the whole jump between drags.
+			prevPos = curPos;
+			curPos = Input.mousePosition;
+			differenceVect = prevPos - curPos;
+			var euler = transform.eulerAngles;
+			// Mouse x change is added to the pitch and y change to the yaw, in degrees, with roll
+			// forced to zero.
+			transform.eulerAngles = new Vector3(euler.x + differenceVect.x, euler.y+differenceVect.y, 0);
+		}
+	
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[AddComponentMenu("Character/FPS Input Controller")]
+[RequireComponent(typeof(CharacterMotor))]
+[Serializable]
+public class FPSInputController : MonoBehaviour
+{
+	private CharacterMotor motor;
+
+	public virtual void Awake()
+	{
+		this.motor = (CharacterMotor)GetComponent(typeof(CharacterMotor));
+	}
+
+	// Update is called once per frame
+	public virtual void Update()
+	{
+		Vector3 vector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
+		if (vector != Vector3.zero)
+		{
+			// Normalize the input, then scale it by its squared length capped at 1. A half-pushed
+			// stick (0.5) gives 0.25.
+			float num = vector.magnitude;
+			vector /= num;
+			num = Mathf.Min(1f, num);
+			num *= num;
+			vector *= num;
+		}
+		// Rotate into the character's facing so that forward follows where it looks.
+		this.motor.inputMoveDirection = base.transform.rotation * vector;
+		this.motor.inputJump = Input.GetButton("Jump");
+	}
+
+	public virtual void Main()
+	{
+	}
+}

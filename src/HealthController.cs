@@ -1,0 +1,34 @@
+using UnityEngine;
+public class HealthController : MonoBehaviour {
+
+	Animator anim;
+	float Health = 100f;
+
+	// Use this for initialization
+	void Start () 
+	{
+		anim = GetComponentInChildren<Animator>();
+
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+
+
+
+	public void DamageHealth(float damage)
+	{
+		Health = Health - damage;
+		Debug.Log(Health);
+		// Health can go negative, and every call at or below zero repeats the State 41 and
+		// collider disable.
+		if (Health <=0)
+		{
+		    anim.SetInteger("State",41);
+			((SphereCollider)GetComponent(typeof(SphereCollider))).enabled=false;
+		}
+	}
+}

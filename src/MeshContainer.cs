@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds editable copies of a mesh's vertex and normal arrays; changes only reach the mesh when
+/// Update writes them back.
+/// </summary>
+public class MeshContainer
+{
+	public Mesh mesh;
+	public Vector3[] vertices;
+	public Vector3[] normals;
+	
+	public MeshContainer(Mesh m)
+	{
+		mesh = m;
+		vertices = m.vertices;
+		normals = m.normals;
+	}
+	
+	public void Update()
+	{
+		mesh.vertices = vertices;
+		mesh.normals = normals;
+	}
+}

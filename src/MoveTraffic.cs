@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MoveTraffic : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+        // All child cars start together 2 seconds after the scene begins.
+        Invoke("initiateTraffic", 2);
+    }
+
+    void initiateTraffic()
+    {
+        MoveCar[] trafficCars = GetComponentsInChildren<MoveCar>();
+        foreach (MoveCar trafficCar in trafficCars)
+        {
+            trafficCar.moveCar();
+        }
+
+    }
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}

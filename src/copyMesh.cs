@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CopyMesh : MonoBehaviour {
+	
+	public MeshFilter otherMesh;
+	private Mesh thisMesh;
+
+	// Use this for initialization
+	virtual public void Start () {
+		thisMesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
+	}
+	
+	// Update is called once per frame
+	virtual public void Update () {
+		// This runs every frame, so thisMesh tracks otherMesh's current mesh; otherMesh must be
+		// assigned.
+		thisMesh = otherMesh.mesh;
+		MeshCollider thisCollider = GetComponent<MeshCollider>();
+	}
+
+	virtual public void Main () {
+	}
+}
