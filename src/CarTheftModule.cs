@@ -5,7 +5,7 @@ using UnitySampleAssets.Utility;
 using UnitySampleAssets.Vehicles.Car;
 using System.Timers;
 using UnityEngine.UI;
-using ANIMATIONSTATES;
+using static ANIMATIONSTATES;
 public class CarTheftModule : MonoBehaviour
 {
     public CarAIControl TheifCar;

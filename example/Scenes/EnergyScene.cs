@@ -1,0 +1,12 @@
+// Scene "energy": one EnergyManager, the object that keeps the player's energy.
+using UnityEngine;
+
+public static class EnergyScene
+{
+	public static void Build () {
+		EnergyManager energy = Scenes.Add<EnergyManager> ("EnergyManager");
+		energy.maxEnergy = 100;
+		energy.maxSecToRefillEnergy = 600;
+		energy.energyPerLevel = 10;
+	}
+}
