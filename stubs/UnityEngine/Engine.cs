@@ -227,6 +227,9 @@ namespace UnityEngine
 			SendToAll ("OnLevelWasLoaded", 0);
 		}
 
+		/// <summary>Makes the object a prefab asset: never active itself, its copies are.</summary>
+		public static GameObject AsPrefab (GameObject g) { g.asset = true; return g; }
+
 		/// <summary>Scene loading: objects built between these two calls get Awake and OnEnable
 		/// only at EndLoad, after the host has set their inspector values.</summary>
 		public static void BeginLoad () { loading = true; }

@@ -67,7 +67,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component> ();
-		internal bool keep;
+		internal bool keep, asset;
 		public string tag = "Untagged";
 		public int layer;
 		public bool activeSelf { get; private set; }
@@ -86,7 +86,7 @@ namespace UnityEngine
 		}
 
 		public bool activeInHierarchy {
-			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return activeSelf && !destroyed && !asset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 		public bool CompareTag (string t) { return tag == t; }
 
