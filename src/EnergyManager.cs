@@ -146,9 +146,9 @@ public class EnergyManager : MonoBehaviour {
 
 	public static float TimeTillNextEnergy{
 		get{
-			// Fractional part of energyValue*10 is the progress into the current tenth of the bar;
-			// the result is the seconds left until it fills.
-			float divResult = energyValue*10;
+			// Fractional part of the units is the progress into the current unit; the result is
+			// the seconds left until it fills.
+			float divResult = energyValue*EnergyValueMax;
 			divResult -= (int)divResult;
 			return (instance.maxSecToRefillEnergy / EnergyValueMax)*(1-divResult);
 		}

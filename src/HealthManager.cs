@@ -175,6 +175,7 @@ public class HealthManager : MonoBehaviour
 		{
 			
 			healthValue =0f;
+			secondsPlayed = 0f;
 			return true;
 		}
 		else

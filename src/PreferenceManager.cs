@@ -3,7 +3,7 @@ using System;
 
 /// <summary>
 /// The player's saved settings and progress, kept in PlayerPrefs. Defaults are those of a new
-/// player: sound and notifications on, full energy and power, the first gun selected.
+/// player: sound and notifications on, no energy, full power, the first gun selected.
 /// </summary>
 public class PreferenceManager {
 
@@ -83,17 +83,17 @@ public class PreferenceManager {
 
 	#region timers
 	public static void setGameCloseTime () {
-		PlayerPrefs.SetString("GameCloseTime", DateTime.Now.Ticks.ToString());
+		PlayerPrefs.SetString("GameCloseTime", DateTime.Now.ToString("o"));
 	}
 
 	/// <summary>
 	/// DateTime.MinValue when no close time was ever saved.
 	/// </summary>
 	public static DateTime getGameCloseTime () {
-		string ticks = PlayerPrefs.GetString("GameCloseTime", string.Empty);
-		if (ticks == string.Empty)
+		string time = PlayerPrefs.GetString("GameCloseTime", string.Empty);
+		if (time == string.Empty)
 			return DateTime.MinValue;
-		return new DateTime(long.Parse(ticks));
+		return DateTime.Parse(time, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
-// Scene "energy": one EnergyManager, the object that keeps the player's energy.
+// Scene "energy": one EnergyManager, the object that keeps the player's energy, and the push
+// service object its quit schedules the refill notification on.
 using UnityEngine;
 
 public static class EnergyScene
@@ -8,5 +9,6 @@ public static class EnergyScene
 		energy.maxEnergy = 100;
 		energy.maxSecToRefillEnergy = 600;
 		energy.energyPerLevel = 10;
+		Scenes.Add<FuelPushServiceHandler> ("FuelPushService", null, "FuelServiceManager");
 	}
 }
