@@ -19,6 +19,7 @@ public class AimScript : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0))
 		{
 			isMouseDown = true;
+			curPos = Input.mousePosition;
 		}
 		
 		if (Input.GetMouseButtonUp(0))
@@ -28,8 +29,6 @@ public class AimScript : MonoBehaviour {
 		
 		if (isMouseDown == true)
 		{
-			// curPos still holds the last frame of the previous drag, so the first frame of a new
-			// drag can rotate by the whole jump between drags.
 			prevPos = curPos;
 			curPos = Input.mousePosition;
 			differenceVect = prevPos - curPos;

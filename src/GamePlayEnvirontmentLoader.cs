@@ -8,6 +8,7 @@ public class GamePlayEnvirontmentLoader : MonoBehaviour {
 	
 		// Additive loading keeps this scene's objects alongside the environment scene.
 		Application.LoadLevelAdditive("Dragon_simulator_New_Day");
+		StartCoroutine(setEnvirontment());
 
 	}
 	
