@@ -1,6 +1,7 @@
 // The example's command reader: one command a line, '#' starts a comment. See README.md.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,8 @@ using UnityEngine;
 public class CommandReader
 {
 	readonly TextWriter output;
+	// one kept instance per plain class (data holders) for `call TYPE.MEMBER` on instance members
+	readonly Dictionary<Type, object> kept = new Dictionary<Type, object> ();
 	public CommandReader (TextWriter output) { this.output = output; }
 
 	public void Run (TextReader input) {
@@ -78,14 +81,14 @@ public class CommandReader
 			instance = Find (target.Substring (0, slash)).GetComponents<Component> ().First (c => c.GetType ().Name == typeName);
 			type = instance.GetType ();
 		} else {
-			type = AppDomain.CurrentDomain.GetAssemblies ().Select (a => a.GetType (typeName)).FirstOrDefault (t => t != null);
+			type = AppDomain.CurrentDomain.GetAssemblies ().Prepend (typeof (Methods).Assembly).Select (a => a.GetType (typeName)).FirstOrDefault (t => t != null);
 			if (type == null) throw new ArgumentException ("no type " + typeName);
 		}
 		const BindingFlags flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.FlattenHierarchy;
 		MethodInfo method = type.GetMethods (flags).FirstOrDefault (m => m.Name == member && m.GetParameters ().Length == args.Length);
 		if (method != null) {
 			object[] converted = method.GetParameters ().Select ((p, i) => Convert (args[i], p.ParameterType)).ToArray ();
-			object result = method.Invoke (instance, converted);
+			object result = method.Invoke (method.IsStatic ? null : instance ?? Kept (type), converted);
 			if (method.ReturnType != typeof (void)) output.WriteLine ("  " + member + " = " + Format (result));
 			return;
 		}
@@ -93,11 +96,17 @@ public class CommandReader
 		FieldInfo field = type.GetField (member, flags);
 		if (prop == null && field == null) throw new ArgumentException ("no member " + target);
 		Type memberType = prop != null ? prop.PropertyType : field.FieldType;
+		if (instance == null && !(prop != null ? prop.GetMethod.IsStatic : field.IsStatic)) instance = Kept (type);
 		if (args.Length > 0) {
 			if (prop != null) prop.SetValue (instance, Convert (args[0], memberType));
 			else field.SetValue (instance, Convert (args[0], memberType));
 		}
 		output.WriteLine ("  " + member + " = " + Format (prop != null ? prop.GetValue (instance) : field.GetValue (instance)));
+	}
+	object Kept (Type type) {
+		object o;
+		if (!kept.TryGetValue (type, out o)) kept[type] = o = Activator.CreateInstance (type);
+		return o;
 	}
 
 	static object Convert (object value, Type type) {
@@ -107,6 +116,12 @@ public class CommandReader
 		if (type == typeof (GameObject)) return Find (value.ToString ());
 		if (typeof (Component).IsAssignableFrom (type)) return Find (value.ToString ()).GetComponent (type);
 		if (type == typeof (string)) return value.ToString ();
+		if (type.IsArray && value is string) {
+			string[] items = ((string)value).Split (',');
+			Array a = Array.CreateInstance (type.GetElementType (), items.Length);
+			for (int i = 0; i < items.Length; i++) a.SetValue (Convert (Parse (items[i]), type.GetElementType ()), i);
+			return a;
+		}
 		return System.Convert.ChangeType (value, type, CultureInfo.InvariantCulture);
 	}
 
@@ -153,6 +168,13 @@ public class CommandReader
 		if (v is Vector3) { Vector3 p = (Vector3)v; return Format (p.x) + "," + Format (p.y) + "," + Format (p.z); }
 		if (v is string) return "\"" + v + "\"";
 		if (v is IEnumerable) return "[" + string.Join (", ", ((IEnumerable)v).Cast<object> ().Take (30).Select (Format)) + "]";
+		if (v is DictionaryEntry) return Format (((DictionaryEntry)v).Key) + ": " + Format (((DictionaryEntry)v).Value);
+		// the game's plain objects (data holders): their public fields and properties
+		if (v.GetType ().Assembly == typeof (Methods).Assembly && !(v is Enum)) {
+			const BindingFlags pub = BindingFlags.Public | BindingFlags.Instance;
+			return "{" + string.Join (", ", v.GetType ().GetFields (pub).Select (f => f.Name + " = " + Format (f.GetValue (v))).Concat (v.GetType ().GetProperties (pub)
+				.Where (p => p.CanRead && p.GetIndexParameters ().Length == 0).Select (p => p.Name + " = " + Format (p.GetValue (v))))) + "}";
+		}
 		return System.Convert.ToString (v, CultureInfo.InvariantCulture);
 	}
 }

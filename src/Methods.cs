@@ -30,7 +30,7 @@ public class 	Methods
 	    {
 			// Fraction of the way from min to max: min 0, max 10, current 2.5 gives 0.25; min
 			// equal to max divides by zero.
-			return 1 - ((min - current) / (min - max));
+			return ((min - current) / (min - max));
 	    }
 	    
 	    public static float getIncrementValue(float min, float max, float current, float step)
@@ -142,6 +142,7 @@ public class 	Methods
 		}
 
 		public static void UpdateText (TextMesh txt, string txtStr) {
+			txt.text = txtStr;
 	    }
 	    
 	    public static void playSound(AudioSource sound)

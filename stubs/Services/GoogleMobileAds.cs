@@ -1,5 +1,5 @@
 // Stands in for the Google Mobile Ads (AdMob) plugin's client layer: the listener and client
-// interfaces, and Android clients that keep their listener and print that they were made.
+// interfaces, and Android clients that keep their listener and print that they were made for it.
 using UnityEngine;
 
 namespace GoogleMobileAds.Common {
@@ -16,7 +16,7 @@ namespace GoogleMobileAds.Android {
 
 		public AndroidBannerClient (IAdListener listener) {
 			this.listener = listener;
-			Debug.Log ("GoogleMobileAds: banner client created");
+			Debug.Log ("GoogleMobileAds: banner client created for " + listener);
 		}
 	}
 
@@ -25,7 +25,7 @@ namespace GoogleMobileAds.Android {
 
 		public AndroidInterstitialClient (IAdListener listener) {
 			this.listener = listener;
-			Debug.Log ("GoogleMobileAds: interstitial client created");
+			Debug.Log ("GoogleMobileAds: interstitial client created for " + listener);
 		}
 	}
 }

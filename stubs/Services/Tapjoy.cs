@@ -1,5 +1,5 @@
 // Stands in for the Tapjoy plugin: records each request; connecting fails at once, as it does
-// on a machine without network.
+// on a machine without network. TapjoyConnectSuccess is the native side's success callback.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,11 @@ public static class TapjoyPlugin {
 		record ("RequestTapjoyConnect " + appID);
 		if (connectCallFailed != null)
 			connectCallFailed ();
+	}
+
+	public static void TapjoyConnectSuccess (string message) {
+		if (connectCallSucceeded != null)
+			connectCallSucceeded ();
 	}
 
 	public static void ActionComplete (string actionID) {
