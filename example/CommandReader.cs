@@ -105,6 +105,7 @@ public class CommandReader
 	}
 	object Kept (Type type) {
 		object o;
+		if (typeof (UnityEngine.Object).IsAssignableFrom (type)) throw new ArgumentException (type.Name + " needs OBJECT/");
 		if (!kept.TryGetValue (type, out o)) kept[type] = o = Activator.CreateInstance (type);
 		return o;
 	}
