@@ -21,10 +21,10 @@ public class CreateFloor : MonoBehaviour {
 		for (int j = 0; j < duplicates.y; j++) {
 			for (int i = 0; i < duplicates.x; i++) {
 				// Each tile is offset by half the grid to centre it. With 5 tiles of width 10, i=0
-				// sits at -25 and i=4 at 15.
+				// sits at -20 and i=4 at 20.
 				GameObject duplicate = (GameObject)Instantiate (
 					gameObject, 
-					new Vector3 (i * planeSize.x - (duplicates.x * 0.5f * planeSize.x), 0, j * planeSize.y - (duplicates.y * 0.5f * planeSize.y)), 
+					new Vector3 ((i + 0.5f) * planeSize.x - (duplicates.x * 0.5f * planeSize.x), 0, (j + 0.5f) * planeSize.y - (duplicates.y * 0.5f * planeSize.y)), 
 					Quaternion.identity);
 				// The clone would otherwise build its own grid when it starts.
 				MonoBehaviour.Destroy (duplicate.GetComponent<CreateFloor> ());

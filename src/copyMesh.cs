@@ -13,10 +13,11 @@ public class CopyMesh : MonoBehaviour {
 	
 	// Update is called once per frame
 	virtual public void Update () {
-		// This runs every frame, so thisMesh tracks otherMesh's current mesh; otherMesh must be
+		// This runs every frame, so the collider tracks otherMesh's current mesh; otherMesh must be
 		// assigned.
 		thisMesh = otherMesh.mesh;
 		MeshCollider thisCollider = GetComponent<MeshCollider>();
+		thisCollider.sharedMesh = thisMesh;
 	}
 
 	virtual public void Main () {

@@ -1,7 +1,8 @@
 // Stand-in for Unity's built-in components and assets: Camera, colliders (world-space bounds),
 // Rigidbody, renderers, meshes, materials, textures, audio (isPlaying lasts the clip's length),
 // Animator and Animation (parameters and the last state played), particles, lights, text,
-// NavMeshAgent (moves toward its destination at speed) and the UI Text.
+// NavMeshAgent (moves toward its destination at speed) and the UI Text. Reading MeshFilter.mesh
+// first copies the shared mesh, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,9 +113,10 @@ namespace UnityEngine
 	{
 		public Texture2D (int width, int height) { this.width = width; this.height = height; name = "Texture2D"; }
 		Color[] pixels;
+		internal Color[] applied;
 		public void SetPixel (int x, int y, Color c) { if (pixels == null) pixels = new Color[width * height]; pixels[y * width + x] = c; }
 		public Color GetPixel (int x, int y) { return pixels == null ? Color.clear : pixels[y * width + x]; }
-		public void Apply () { }
+		public void Apply () { applied = pixels == null ? null : (Color[])pixels.Clone (); }
 	}
 	public class Shader : Object
 	{
@@ -163,11 +165,20 @@ namespace UnityEngine
 			}
 			normals = n.Select (v => v.normalized).ToArray ();
 		}
+		internal Mesh Copy () {
+			return new Mesh { name = name + " Instance", vertices = (Vector3[])vertices.Clone (), normals = (Vector3[])normals.Clone (),
+				uv = (Vector2[])uv.Clone (), triangles = (int[])triangles.Clone (), bounds = bounds };
+		}
 	}
 	public class MeshFilter : Component
 	{
 		public Mesh sharedMesh;
-		public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+		[NonSerialized] Mesh instance;
+		// reading mesh gives this filter its own copy of the shared mesh first, as in Unity
+		public Mesh mesh {
+			get { if (sharedMesh != null && sharedMesh != instance) sharedMesh = instance = sharedMesh.Copy (); return sharedMesh; }
+			set { sharedMesh = instance = value; }
+		}
 	}
 
 	public class AudioClip : Object

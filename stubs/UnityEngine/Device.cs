@@ -202,13 +202,15 @@ namespace UnityEngine
 		public static readonly List<string> draws = new List<string> ();
 		internal static string owner = "";
 		static void Draw (string what) { draws.Add (owner + ": " + what); }
+		// a texture whose pixels were applied shows its first pixel, the colour it draws in
+		static string Pixel (Texture t) { Texture2D p = t as Texture2D; return p != null && p.applied != null ? " pixel " + p.applied[0] : ""; }
 		public static int depth;
 		public static Color color = Color.white;
-		public static void DrawTexture (Rect r, Texture t) { Draw ("texture " + (t ? t.name : "null") + " " + r + " " + color); }
+		public static void DrawTexture (Rect r, Texture t) { Draw ("texture " + (t ? t.name : "null") + " " + r + " " + color + Pixel (t)); }
 		public static void DrawTexture (Rect r, Texture t, ScaleMode m, bool alphaBlend, float aspect) { DrawTexture (r, t); }
 		public static void Label (Rect r, string text) { Draw ("label \"" + text + "\" " + r + " " + color); }
 		public static void Label (Rect r, string text, GUIStyle style) { Label (r, text); }
-		public static void Label (Rect r, Texture t, GUIStyle style) { Draw ("label " + (t ? t.name : "null") + " " + r + " " + color); }
+		public static void Label (Rect r, Texture t, GUIStyle style) { Draw ("label " + (t ? t.name : "null") + " " + r + " " + color + Pixel (t)); }
 		public static bool Button (Rect r, string text) { Draw ("button \"" + text + "\" " + r); return false; }
 	}
 
