@@ -151,6 +151,7 @@ public class CommandReader
 		if (v is UnityEngine.Object) return (UnityEngine.Object)v ? ((UnityEngine.Object)v).name : "null";
 		if (v is float) return ((float)v + 0f == 0 ? 0f : (float)v).ToString ("0.###", CultureInfo.InvariantCulture);
 		if (v is Vector3) { Vector3 p = (Vector3)v; return Format (p.x) + "," + Format (p.y) + "," + Format (p.z); }
+		if (v is Bounds) return "center " + Format (((Bounds)v).center) + " size " + Format (((Bounds)v).size);
 		if (v is string) return "\"" + v + "\"";
 		if (v is IEnumerable) return "[" + string.Join (", ", ((IEnumerable)v).Cast<object> ().Take (30).Select (Format)) + "]";
 		return System.Convert.ToString (v, CultureInfo.InvariantCulture);

@@ -26,8 +26,8 @@ public class CreateFloor : MonoBehaviour {
 					gameObject, 
 					new Vector3 ((i + 0.5f) * planeSize.x - (duplicates.x * 0.5f * planeSize.x), 0, (j + 0.5f) * planeSize.y - (duplicates.y * 0.5f * planeSize.y)), 
 					Quaternion.identity);
-				// The clone would otherwise build its own grid when it starts.
-				MonoBehaviour.Destroy (duplicate.GetComponent<CreateFloor> ());
+				// The clone, and the walls cloned from it, would otherwise build their own grids.
+				MonoBehaviour.DestroyImmediate (duplicate.GetComponent<CreateFloor> ());
 				duplicate.transform.parent = transform.parent;
 				if (hasWater[i,j]) {
 					Transform duplicateWater = (Transform)Instantiate (

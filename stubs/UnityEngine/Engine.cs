@@ -311,7 +311,8 @@ namespace UnityEngine
 			for (Type t = from.GetType (); t != typeof (Component) && t != typeof (Object) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.DeclaringType == typeof (Behaviour) && f.Name != "isEnabled") continue;
-					bool serialized = f.IsPublic || f.IsDefined (typeof (SerializeField), false) || engineType;
+					// Unity serializes no multidimensional arrays: a copy's are left null
+					bool serialized = (f.IsPublic || f.IsDefined (typeof (SerializeField), false) || engineType) && !(f.FieldType.IsArray && f.FieldType.GetArrayRank () > 1);
 					if (!serialized || f.IsDefined (typeof (NonSerializedAttribute), false) || f.IsInitOnly) continue;
 					f.SetValue (to, Remap (f.GetValue (from), map));
 				}
