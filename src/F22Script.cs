@@ -9,10 +9,7 @@ public class F22Script : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		while(true)
-		{
-			iTween.PutOnPath(gameObject,WayPoints,1f);
-		}
+		iTween.PutOnPath(gameObject,WayPoints,1f);
 	}
 	
 	// Update is called once per frame

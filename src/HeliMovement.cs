@@ -24,6 +24,7 @@ public class HeliMovement : MonoBehaviour {
 		while(!Constants.BeginPressed){			
 			yield return new WaitForSeconds(0.1f);
 		}		
+		StartCoroutine("HeliFlight");
 	}
 	
 	// Update is called once per frame

@@ -1109,6 +1109,7 @@ public class MouseLook : MonoBehaviour
 			maincamera.GetComponent<Camera>().enabled = false;
 		}
 		KillshotPlaying = true;
+		Constants.KillShotActive = true;
 		isMovementDisabled = true;
 		SoundManager.GetInstance().StopSound(SoundManager.Sound.BG_MUSIC2);
 		if (!Sniper3DTutorialPreferenceManager.GetHasBeenThroughGamePlayTutorial())
@@ -1180,6 +1181,7 @@ public class MouseLook : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Time.timeScale = 1f;
 		Constants.DontPause = false;
+		Constants.KillShotActive = false;
 	}
 
 
