@@ -7,6 +7,8 @@ public class MoveTraffic : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // The flag is static: a new scene's traffic drives again until a civilian dies here.
+        EnemyScript.StopAllCars = false;
         // All child cars start together 2 seconds after the scene begins.
         Invoke("initiateTraffic", 2);
     }

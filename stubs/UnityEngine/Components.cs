@@ -307,12 +307,13 @@ namespace UnityEngine.AI
 {
 	public class NavMeshAgent : Behaviour
 	{
-		public Vector3 destination;
+		Vector3 dest;
+		public Vector3 destination { get { return dest; } set { SetDestination (value); } }
 		public float speed = 3.5f, angularSpeed = 120f, stoppingDistance, baseOffset, radius = 0.5f, height = 2f;
 		public bool isStopped, updateRotation = true, hasPath;
 		public Vector3 velocity;
 		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
-		public bool SetDestination (Vector3 target) { destination = target; hasPath = true; return true; }
+		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; return true; }
 		public void Stop () { isStopped = true; }
 		public void Resume () { isStopped = false; }
 		public bool Warp (Vector3 p) { transform.position = p; return true; }
