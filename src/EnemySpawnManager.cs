@@ -109,6 +109,7 @@ public class EnemySpawnManager : MonoBehaviour {
 		// Must run before SADLevelManager is built, since that reads currentLevelData.
 		if(LMC.isTestMode)  LMC.currentLevelData = lvlData; //used to test invidual scene without going to the main menu
 		sadLvlManager = new SADLevelManager (LMC.currentLevelData);
+		levelManagerScript = sadLvlManager;
 		LMC.g_enemyUnitsRemaining = sadLvlManager.getTotalEnemies();
 		// Spreads spawns over the level time, e.g. 120 s over 40 enemies gives one spawn every 3
 		// s. With zero enemies, float division gives infinity, not an exception.
@@ -125,6 +126,11 @@ public class EnemySpawnManager : MonoBehaviour {
 	}
 
 	void createPools(){
+		simpleSoldierPrefab.CreatePool();
+		commandoPrefab.CreatePool();
+		humVPrefab.CreatePool();
+		tankPrefab.CreatePool();
+		helicopterPrefab.CreatePool();
 	}
 
 	//main spawn logic for the enemy starts here

@@ -7,8 +7,8 @@ public class PoolHandler : MonoBehaviour {
 
     
 
-    RocketScript rocketPrefab;
-    ShipRocketScript shipRocketPrefab;
+    public RocketScript rocketPrefab;
+    public ShipRocketScript shipRocketPrefab;
     public FireEffectParticleScript fireEffectPrefab;
     public BloodSplatScript bslpatPrefab;
     public DestroyBullet bulletPrefab;
