@@ -19,7 +19,7 @@ public static class WavesScene
 		data.levelTime = levelTime;
 		data.enemyCount = enemyCount;
 		data.PABEscapeCount = 3;
-		LMC.isTestMode = true;
+		LMC.currentLevelData = data;
 		LMC.gameplayOver = false;
 		LMC.g_enemiesEscaped = LMC.totalEnemyUnitsInScene = 0;
 		EnemySpawnManager.OnLevelCompleted -= Completed;
@@ -33,7 +33,6 @@ public static class WavesScene
 		pools.rocketPrefab = Trigger<RocketScript> (Scenes.Prefab ("Rocket"), 0.5f);
 
 		EnemySpawnManager spawner = Scenes.Add<EnemySpawnManager> ("Spawner");
-		spawner.lvlData = data;
 		spawner.player = player;
 		spawner.hud = player.hudScript;
 		spawner.levelCompleteOrBossShowDelay = 2;
