@@ -14,7 +14,6 @@ public static class WavesScene
 	public static void Level (LevelData.MissionType mission, float levelTime, int[] enemyCount) {
 		// the level menu's part: the level's data and a fresh level state
 		LevelData data = ScriptableObject.CreateInstance<LevelData> ();
-		data.name = mission.ToString ();
 		data.missionType = mission;
 		data.levelTime = levelTime;
 		data.enemyCount = enemyCount;
@@ -68,7 +67,6 @@ public static class WavesScene
 		tank.tankBarrel = Scenes.Object ("Barrel", tank.tankTop.transform);
 		tank.particles = Scenes.Add<ParticleEmitter> ("Smoke", tank.transform);
 		tank.fireSound = Sound ("FireSound", tank, 0.5f);
-		tank.deathSound = Sound ("DeathSound", tank, 1);
 		humv.isVehical = copter.isVehical = tank.isVehical = true;
 		spawner.simpleSoldierPrefab = soldier;
 		spawner.commandoPrefab = commando;
