@@ -33,6 +33,10 @@ public static class HeliScene
 		spawn.player = ps;
 		spawn.hud = ps.hudScript;
 		spawn.simpleSoldierPrefab = Scenes.Prefab ("Soldier").AddComponent<EnemySoldierScript> ();
+		spawn.commandoPrefab = Scenes.Prefab ("Commando").AddComponent<EnemyCommandoScript> ();
+		spawn.humVPrefab = Scenes.Prefab ("Humvee").AddComponent<EnemyHUMVScript> ();
+		spawn.helicopterPrefab = Scenes.Prefab ("Copter").AddComponent<EnemyCopterScript> ();
+		spawn.tankPrefab = Scenes.Prefab ("Tank").AddComponent<EnemyTankScript> ();
 		LevelPositionData points = new LevelPositionData { SoldierSpawnPointParent = Scenes.Object ("SoldierPoints", level.transform),
 			TankSpawnPointParent = Scenes.Object ("TankPoints", level.transform), CopterSpawnPointParent = Scenes.Object ("CopterPoints", level.transform) };
 		Scenes.Object ("s0", points.SoldierSpawnPointParent.transform).transform.position = new Vector3 (0, 5, 200);
