@@ -149,9 +149,9 @@ public class Constants {
 	}
 
 	public static float ClampAngle (float angle, float min, float max) {
-		if (angle < -360f)
+		if (angle < -180f)
 			angle += 360f;
-		if (angle > 360f)
+		if (angle > 180f)
 			angle -= 360f;
 		return Mathf.Clamp(angle, min, max);
 	}

@@ -869,11 +869,11 @@ public class MouseLook : MonoBehaviour
 							animateBloodSplat(hit.point, enemy.isSoldier);
 						}
 					}
-					if (hit.transform.tag.Equals("DummyHead") || hit.transform.tag.Equals("DummyBase"))
+					else if (hit.transform.tag.Equals("DummyHead") || hit.transform.tag.Equals("DummyBase"))
 					{
 						hit.transform.parent.GetComponent<FiringRangeDummy>().OnHit(hit.transform.tag);
 					}
-					if (hit.transform.tag.Equals("enemy"))
+					else if (hit.transform.tag.Equals("enemy"))
 					{
 						EnemyScript enemy = hit.transform.GetComponent<EnemyScript>();
 						if (enemy.isCivilian)

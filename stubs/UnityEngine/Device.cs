@@ -225,7 +225,7 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point, normal;
 		public float distance;
-		public Transform transform { get { return collider ? collider.transform : null; } }
+		public Transform transform { get { return collider ? (collider.attachedRigidbody ? collider.attachedRigidbody.transform : collider.transform) : null; } }
 		public Rigidbody rigidbody { get { return collider ? collider.GetComponent<Rigidbody> () : null; } }
 	}
 
