@@ -8,6 +8,7 @@ public class SniperTests
 		PlayerPrefs.DeleteAll ();
 		Scenes.Load (scene);
 		Engine.Run (1.5f);
+		HealthManager.SetHealthValues (100, 100, 60);
 		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");
 		return Object.FindObjectOfType<HudScript> ();
 	}

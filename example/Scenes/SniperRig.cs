@@ -21,6 +21,7 @@ public class SniperRig
 		return m;
 	}
 
+	// The scene sets the level menu's choices first: MouseLook reads LMC.currentLevelData at Start.
 	public static SniperRig Build () {
 		SniperRig rig = new SniperRig ();
 		// the player: the camera under a swaying parent, the arms and guns under the camera
@@ -125,9 +126,9 @@ public class SniperRig
 
 		// pools, sounds and managers
 		PoolHandler pools = Scenes.Add<PoolHandler> ("PoolHandler");
-		pools.bslpatPrefab = Scenes.Prefab ("BloodSplat").AddComponent<BloodSplatScript> ();
+		pools.bslpatPrefab = Scenes.Prefab ("Splat").AddComponent<BloodSplatScript> ();
 		pools.bslpatPrefab.particles = pools.bslpatPrefab.gameObject.AddComponent<ParticleSystem> ();
-		pools.bulletPrefab = Scenes.Prefab ("Shell").AddComponent<DestroyBullet> ();
+		pools.bulletPrefab = Scenes.Prefab ("ShellCase").AddComponent<DestroyBullet> ();
 		pools.fireEffectPrefab = Scenes.Prefab ("FireEffect").AddComponent<FireEffectParticleScript> ();
 		pools.fireEffectPrefab.particles = pools.fireEffectPrefab.gameObject.AddComponent<ParticleSystem> ();
 		pools.fireEffectPrefab.gameObject.AddComponent<ParticleRenderer> ();
