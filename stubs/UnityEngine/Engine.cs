@@ -238,14 +238,10 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray ()) if (g.activeInHierarchy) g.Activated ();
 		}
 
-		/// <summary>Clears every object (OnDisable and OnDestroy as an unload sends them), coroutine
-		/// and timer and restarts time; PlayerPrefs stay.</summary>
+		/// <summary>Clears every object (OnDisable and OnDestroy, as an unload sends), coroutine and
+		/// timer and restarts time; PlayerPrefs stay.</summary>
 		public static void Reset () {
 			foreach (GameObject g in objects.Where (g => g.transform.parent == null).ToArray ()) DestroyNow (g);
-			foreach (GameObject g in objects.ToArray ()) {
-				foreach (Component c in g.components) c.destroyed = true;
-				g.destroyed = true;
-			}
 			objects.Clear ();
 			behaviours.Clear ();
 			coroutines.Clear ();
