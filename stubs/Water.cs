@@ -2,19 +2,13 @@
 // reported as rendered (so the host can show them); Displace is the base of GerstnerDisplace.
 using UnityEngine;
 
-public class WaterBase : MonoBehaviour {
-	public int tilesRendered;
-	public Transform lastTile;
-	public Camera lastCamera;
-
-	public void WaterTileBeingRendered (Transform tr, Camera currentCam) {
-		tilesRendered++;
-		lastTile = tr;
-		lastCamera = currentCam;
-	}
+public class WaterBase : WaterTileListener {
 }
 
-public class PlanarReflection : MonoBehaviour {
+public class PlanarReflection : WaterTileListener {
+}
+
+public class WaterTileListener : MonoBehaviour {
 	public int tilesRendered;
 	public Transform lastTile;
 	public Camera lastCamera;
