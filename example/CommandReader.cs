@@ -116,6 +116,11 @@ public class CommandReader
 		if (type == typeof (Vector2) && value is Vector3) return (Vector2)(Vector3)value;
 		if (type == typeof (GameObject)) return Find (value.ToString ());
 		if (typeof (Component).IsAssignableFrom (type)) return Find (value.ToString ()).GetComponent (type);
+		if (typeof (Delegate).IsAssignableFrom (type)) {	// OBJECT/TYPE.METHOD: that component's method as a callback
+			string s = value.ToString ();
+			int dot = s.LastIndexOf ('.'), slash = s.LastIndexOf ('/', dot);
+			return Delegate.CreateDelegate (type, Find (s.Substring (0, slash)).GetComponents<Component> ().First (c => c.GetType ().Name == s.Substring (slash + 1, dot - slash - 1)), s.Substring (dot + 1));
+		}
 		if (type == typeof (string)) return value.ToString ();
 		if (type.IsArray && value is string) {
 			string[] items = ((string)value).Split (',');
