@@ -109,12 +109,10 @@ public class Sniper3DGameplayTutorialManager : UnityEngine.MonoBehaviour
 
     public void ForceFireButton()
     {
-        if (DisableAllTutorials)
+        if (DisableAllTutorials || FireButton.gameObject.activeInHierarchy)
             return;
 
         DisableAll();
-        // Step4 is logged only when the fire button was not already showing; DisableAll just hid
-        // it, so this holds unless a parent is inactive.
         if (!FireButton.gameObject.activeInHierarchy)
         {
             #region LogEvent

@@ -28,7 +28,7 @@ public static class SniperScene
 	}
 
 	// a person standing in front of the camera: body collider, a head collider above it
-	static EnemyScript Enemy (string name, Transform parent, Vector3 position, float health) {
+	public static EnemyScript Enemy (string name, Transform parent, Vector3 position, float health) {
 		EnemyScript enemy = Scenes.Add<EnemyScript> (name, parent, "enemy");
 		enemy.transform.position = position;
 		enemy.health = health;
