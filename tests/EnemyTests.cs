@@ -9,6 +9,7 @@ public class EnemyTests
 {
 	// the scene after its first frame, health synced and (for a level) the waves started
 	static void Begin (string scene) {
+		PlayerPrefs.DeleteAll ();
 		Scenes.Load (scene);
 		Engine.Step ();
 		HealthManager.SetHealthValues (100);
