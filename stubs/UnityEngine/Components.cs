@@ -1,7 +1,8 @@
 // Stand-in for Unity's built-in components and assets: Camera, colliders (world-space bounds),
 // Rigidbody, renderers, meshes, materials, textures, audio (isPlaying lasts the clip's length),
 // Animator and Animation (parameters and the last state played), particles, lights, text,
-// NavMeshAgent (moves toward its destination at speed) and the UI Text. Reading MeshFilter.mesh
+// NavMeshAgent (moves toward its destination at speed; a legacy Stop holds until Resume or the next
+// SetDestination) and the UI Text. Reading MeshFilter.mesh
 // first copies the shared mesh, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -324,7 +325,7 @@ namespace UnityEngine.AI
 		public bool isStopped, updateRotation = true, hasPath;
 		public Vector3 velocity;
 		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
-		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; return true; }
+		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; isStopped = false; return true; }
 		public void Stop () { isStopped = true; }
 		public void Resume () { isStopped = false; }
 		public bool Warp (Vector3 p) { transform.position = p; return true; }

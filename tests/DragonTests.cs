@@ -1,0 +1,66 @@
+// Dragon hunt (J11) through the dragons scene, then the flyers' rules: one attacks at a time, and a
+// hit flyer's breath does not end the game.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DragonTests
+{
+	static void Begin () {
+		PlayerPrefs.DeleteAll ();
+		Scenes.Load ("dragons");
+		Engine.Run (1.5f);
+		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");
+	}
+	// the camera turned as the player's drag leaves it, then the fire key
+	static void Shoot (float pitch, float yaw) {
+		GameObject.Find ("Camera").transform.localEulerAngles = new Vector3 (pitch, yaw, 0);
+		Input.PressKey ("space"); Engine.Step (); Input.ReleaseKey ("space"); Engine.Run (2);
+	}
+	static GameObject WinFail () { return Object.FindObjectOfType<DragonsSceneBehaviour> ().LevelWinFailPrefab; }
+	static bool CanAttack (string dragon) { return "trigger".Equals (GameObject.Find (dragon).GetComponent<Animator> ().parameters["CanAttack"]); }
+	// the grounded attacker killed: the flyers' turns begin
+	static void KillFireDragon () {
+		Begin ();
+		for (int i = 0; i < 3; i++) Shoot (0, 0);
+		Assert.Equal ("(1/5)", GameObject.Find ("DragonCount").GetComponent<TextMesh> ().text);
+		Engine.Step ();
+	}
+
+	[Fact]
+	public void AShotAlertsAllAndTheChargingDragonsBreathEndsTheGame () {
+		Begin ();
+		Shoot (0, 0);
+		Assert.True (GameObject.Find ("GameplayBGDragon").GetComponent<AudioSource> ().isPlaying);
+		Assert.False (GameObject.Find ("GameplayBG").GetComponent<AudioSource> ().isPlaying);
+		Assert.Equal (GameObject.Find ("RunAwayPoint").transform.position, GameObject.Find ("RunnerDragon").GetComponent<UnityEngine.AI.NavMeshAgent> ().destination);
+		Assert.False (Constants.isGameOver);
+		Engine.Run (6);
+		Assert.True (Constants.isGameOver && WinFail ().activeSelf);
+	}
+
+	[Fact]
+	public void FlyersAttackOneAtATime () {
+		KillFireDragon ();
+		string[] flyers = { "FlyingDragon1", "FlyingDragon2", "FlyingDragon3" };
+		string first = flyers.Single (CanAttack);
+		GameObject.Find (first).SendMessage ("DiveEnd");
+		Engine.Step ();
+		string second = flyers.Single (CanAttack);
+		Assert.NotEqual (first, second);
+	}
+
+	[Fact]
+	public void AHitFlyersBreathDoesNotEndTheGame () {
+		KillFireDragon ();
+		Assert.True (CanAttack ("FlyingDragon1"));
+		GameObject flyer = GameObject.Find ("FlyingDragon1");
+		flyer.SendMessage ("DiveStart");
+		flyer.SendMessage ("StartAttack");
+		Engine.Run (1);
+		Shoot (-15, -30);
+		Engine.Run (3);
+		Assert.Equal (50f, flyer.GetComponent<EnemyScript> ().health);
+		Assert.False (Constants.isGameOver || WinFail ().activeSelf);
+	}
+}
