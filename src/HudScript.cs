@@ -189,6 +189,7 @@ void setCurrentSceneValue()
 
 	private void updatePowerCapacity(){
 		currentPower = PreferenceManager.getPlayePower();
+		setPowerValues();
 		updatePowerBar();		
 	}
 
@@ -339,6 +340,7 @@ void setCurrentSceneValue()
 	}
 	
 	void updatePowerBar(){
+		if(PowerBar) PowerBar.transform.localScale = new Vector3(currentPower/100f,1,1);
 	}
 
 	public void updateHealthBar(){

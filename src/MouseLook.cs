@@ -314,6 +314,8 @@ public class MouseLook : MonoBehaviour
 
 	public void updateGunAndRate()
 	{
+		updateGun();
+		gunCapacity.text = "/" + AirGunCapacity.ToString();
 	}
 
 	private void OnFingerUp()

@@ -171,6 +171,7 @@ public class PlayerScript
 		}
 		if (!isShieldEnabled) {
 			HealthManager.DeductHealth (pDamage);
+			playerCurrentHealth = HealthManager.HealthValue;
 			hudScript.updateHealthBar ();
 			animateHitEffect ();
 
@@ -304,6 +305,9 @@ public class PlayerScript
 
     public void setHealth(float pValue)
     {
+		HealthManager.SetHealthValues(pValue);
+		playerCurrentHealth = HealthManager.HealthValue;
+		hudScript.updateHealthBar();
     }
 
     public float getHealth()
