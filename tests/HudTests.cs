@@ -1,0 +1,56 @@
+// Player damage, shield and death (J4) and the HUD's buttons (J5) through the ship scene.
+using UnityEngine;
+using Xunit;
+
+public class HudTests
+{
+	static HudScript Begin () {
+		PlayerPrefs.DeleteAll ();
+		PlayerPrefs.SetInt ("PlayerCoins", 2);
+		Scenes.Load ("ship");
+		Engine.Run (1.5f);
+		HealthManager.SetHealthValues (100, 100, 60);
+		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");
+		return Object.FindObjectOfType<HudScript> ();
+	}
+
+	[Fact]
+	public void RocketsHitUntilDeathExceptWhileTheShieldIsUp () {
+		HudScript hud = Begin ();
+		GameObject.Find ("Ship").SendMessage ("startFiring");
+		Engine.Run (8.5f);
+		Assert.Equal (70, HealthManager.HealthValue, 0);
+		Assert.Equal (0.7f, hud.HealthBar.transform.localScale.x, 2);
+		hud.OnInvulPressed ();
+		Engine.Run (5.5f);
+		Assert.Equal (70, HealthManager.HealthValue, 0);
+		Assert.False (hud.player.isPlayerDead ());
+		Engine.Run (6.5f);
+		Assert.True (hud.player.isPlayerDead ());
+		Assert.True (Constants.LevelFail && hud.levelFailComplete.activeSelf);
+	}
+
+	[Fact]
+	public void PowersCostPowerAndCoinsRefillIt () {
+		HudScript hud = Begin ();
+		hud.OnInvulPressed ();
+		hud.OnAirStrikePressed ();
+		hud.OnMinesPressed ();
+		hud.OnMinesPressed ();
+		Assert.Equal (0.01f, hud.PowerBar.transform.localScale.x, 3);
+		hud.OnPowerUpBtnPressed ();
+		Assert.Equal (1f, hud.PowerBar.transform.localScale.x);
+		Assert.Equal ("1", hud.txtCoin.text);
+		hud.onBackPause ();
+		Assert.True (Time.timeScale == 0 && hud.pausePanel.activeSelf);
+		hud.onPauseNo ();
+		hud.OnPausePressed ();
+		hud.showStore ();
+		hud.store.SendMessage ("OnPlayPressed");
+		Assert.True (Time.timeScale == 1 && hud.aim.activeSelf && !hud.store.gameObject.activeSelf);
+		hud.onPauseYes ();
+		Engine.Step ();
+		Assert.Equal ("LoadingScene", Application.loadedLevelName);
+		Assert.Equal ("Menu", SwitchScreenScript.Target);
+	}
+}
