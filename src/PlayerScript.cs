@@ -171,7 +171,7 @@ public class PlayerScript
 		}
 		if (!isShieldEnabled) {
 			HealthManager.DeductHealth (pDamage);
-			playerCurrentHealth = HealthManager.HealthValue;
+			playerCurrentHealth -= pDamage;
 			hudScript.updateHealthBar ();
 			animateHitEffect ();
 
@@ -306,7 +306,7 @@ public class PlayerScript
     public void setHealth(float pValue)
     {
 		HealthManager.SetHealthValues(pValue);
-		playerCurrentHealth = HealthManager.HealthValue;
+		playerCurrentHealth = pValue;
 		hudScript.updateHealthBar();
     }
 
