@@ -340,7 +340,7 @@ void setCurrentSceneValue()
 	}
 	
 	void updatePowerBar(){
-		if(PowerBar) PowerBar.transform.localScale = new Vector3(currentPower/100f,1,1);
+		PowerBar.transform.localScale = new Vector3(currentPower/100f,1,1);
 	}
 
 	public void updateHealthBar(){

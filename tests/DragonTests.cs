@@ -4,10 +4,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class DragonTests
+public class DragonTests : GameTest
 {
 	static void Begin () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("dragons");
 		Engine.Run (1.5f);
 		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");

@@ -3,11 +3,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class EffectsTests
+public class EffectsTests : GameTest
 {
 	[Fact]
 	public void CameraFadesShakesMovesSwitchesAndGlidesAwayAfterBegin () {
-		Constants.BeginPressed = false;
 		Scenes.Load ("camera");
 		GameObject cam = GameObject.Find ("Camera");
 		cam.SendMessage ("Fade");
@@ -63,7 +62,6 @@ public class EffectsTests
 
 	[Fact]
 	public void LightningFlickersWithThunderThenResetsUntilTheNextStrike () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("weather");
 		Engine.Step ();
 		GameObject.Find ("EffectsManager").SendMessage ("AnimateEffects");

@@ -5,11 +5,10 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-public class EnemyTests
+public class EnemyTests : GameTest
 {
 	// the scene after its first frame, health synced and (for a level) the waves started
 	static void Begin (string scene) {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load (scene);
 		Engine.Step ();
 		HealthManager.SetHealthValues (100);

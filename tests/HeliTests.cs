@@ -2,15 +2,13 @@
 using UnityEngine;
 using Xunit;
 
-public class HeliTests
+public class HeliTests : GameTest
 {
 	static GameObject Find (string name) { return CommandReader.Find (name); }
 	static T Get<T> (string name) { return Find (name).GetComponent<T> (); }
 
 	[Fact]
 	public void HeliDropStartsLevelThenMissionRunsAfterBegin () {
-		PlayerPrefs.DeleteAll ();
-		Constants.BeginPressed = Constants.KillShotActive = LMC.gameplayOver = false;
 		Scenes.Load ("heli");
 		Engine.Run (23);
 		Assert.False (GameObject.Find ("IntroHeli"));
@@ -44,8 +42,6 @@ public class HeliTests
 
 	[Fact]
 	public void IntroPlaysOnFirstPlayThenGoesStraightToLoading () {
-		PlayerPrefs.DeleteAll ();
-		IntroCinematics.isFirstTime = true;
 		Scenes.Load ("intro");
 		Engine.Run (10.5f);
 		Assert.Equal (1, Get<Animator> ("Zombie").GetInteger ("State"));

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class HelperTests
+public class HelperTests : GameTest
 {
 	static GameObject Find (string name) { return GameObject.Find (name); }
 
@@ -47,7 +47,6 @@ public class HelperTests
 
 	[Fact]
 	public void SplashClearsLoaderPlacesEnvironmentWaitSceneLoadsManagersSurvive () {
-		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetInt ("TutorialDone", 1);
 		Scenes.Load ("flow");
 		Find ("Splash").GetComponent<Sniper3DSplashScript> ().ClearPreference = true;

@@ -2,10 +2,9 @@
 using UnityEngine;
 using Xunit;
 
-public class HudTests
+public class HudTests : GameTest
 {
 	static HudScript Begin () {
-		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetInt ("PlayerCoins", 2);
 		Scenes.Load ("ship");
 		Engine.Run (1.5f);

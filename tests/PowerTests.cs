@@ -3,10 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class PowerTests
+public class PowerTests : GameTest
 {
 	static GameObject Load (string scene, string level) {
-		PlayerPrefs.DeleteAll ();
 		PlayerPrefs.SetInt (level, 7);
 		Scenes.Load (scene);
 		Engine.Run (1);

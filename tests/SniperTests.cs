@@ -2,10 +2,9 @@
 using UnityEngine;
 using Xunit;
 
-public class SniperTests
+public class SniperTests : GameTest
 {
 	static HudScript Begin (string scene) {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load (scene);
 		Engine.Run (1.5f);
 		HealthManager.SetHealthValues (100, 100, 60);

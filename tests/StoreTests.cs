@@ -2,15 +2,12 @@
 using UnityEngine;
 using Xunit;
 
-public class StoreTests
+public class StoreTests : GameTest
 {
 	static GameObject Find (string name) { return GameObject.Find (name); }
 
 	[Fact]
 	public void PanelsSlideBackStepsPricesPanelsTabsLocksErrorAndCosts () {
-		PlayerPrefs.DeleteAll ();
-		Constants.EventFlowString = "";
-		Constants.CashSelected = false;
 		Scenes.Load ("store");
 		Engine.Step ();
 		Assert.Equal ("0,99 €", Find ("IAPScreen/CoinsPanel/Price_gold15").GetComponent<TextMesh> ().text);

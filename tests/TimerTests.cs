@@ -3,13 +3,12 @@ using System;
 using UnityEngine;
 using Xunit;
 
-public class TimerTests
+public class TimerTests : GameTest
 {
 	static void CloseSecondsAgo (double s) { PlayerPrefs.SetString ("GameCloseTime", DateTime.Now.AddSeconds (-s).ToString ("o")); }
 
 	[Fact]
 	public void EnergyRefillsWithPlayTimeAndUseTakesOneLevel () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("energy");
 		Engine.Run (300);
 		Assert.Equal (50f, EnergyManager.EnergyValue, 0.1f);
@@ -37,7 +36,6 @@ public class TimerTests
 
 	[Fact]
 	public void TimersFillPerIdAndRestoreWithTimeAwayOnAndroid () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("timers");
 		Engine.Run (60);
 		Engine.SendToAll ("OnApplicationPause", true);
@@ -52,7 +50,6 @@ public class TimerTests
 
 	[Fact]
 	public void EnergyCapsAtFull () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("energy");
 		Engine.Run (700);
 		Assert.Equal (100f, EnergyManager.EnergyValue, 0.01f);
@@ -73,7 +70,6 @@ public class TimerTests
 
 	[Fact]
 	public void ResumeAddsTimeAway () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("energy");
 		Engine.Step ();
 		EnergyManager.SetEnergyValues (10);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class TutorialTests
+public class TutorialTests : GameTest
 {
 	static void Drag (float x, float y, float dx, float dy, int n) {
 		Input.MouseDown (x, y);
@@ -13,7 +13,6 @@ public class TutorialTests
 
 	[Fact]
 	public void EachStepShowsItsHintAndLogsItsStep () {
-		PlayerPrefs.DeleteAll ();
 		GAManager.events.Clear ();
 		Scenes.Load ("tutorial");
 		Engine.Run (1.5f);

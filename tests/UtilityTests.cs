@@ -6,7 +6,7 @@ using RenleRa.Json.Examples;
 using UnityEngine;
 using Xunit;
 
-public class UtilityTests
+public class UtilityTests : GameTest
 {
 	[Fact]
 	public void ServiceRequestsReachTheirStandInsAndTapjoyFailureIsHandled () {
@@ -74,7 +74,6 @@ public class UtilityTests
 
 	[Fact]
 	public void SoundIsSkippedWhenOffOrAlreadyPlaying () {
-		PlayerPrefs.DeleteAll ();
 		Scenes.Load ("utils");
 		AudioSource sound = CommandReader.Find ("Sound").GetComponent<AudioSource> ();
 		Methods.playSound (sound);

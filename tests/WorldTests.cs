@@ -5,7 +5,7 @@ using UnitySampleAssets.Vehicles.Aeroplane;
 using UnitySampleAssets.Vehicles.Car;
 using Xunit;
 
-public class WorldTests
+public class WorldTests : GameTest
 {
 	static T Get<T> (string name) { return GameObject.Find (name).GetComponent<T> (); }
 	static void Kill (string name) { Get<EnemyScript> (name).setDamage (1000, Vector3.zero); }

@@ -51,6 +51,5 @@ public static class AnimationScene
 		bar.positionOffset = new Vector2 (-14, -40);
 		bar.bgTexture = new Texture2D (1, 1) { name = "BarBackground" };
 		bar.barTexture = new Texture2D (1, 1) { name = "BarFill" };
-		Constants.isGameOver = false; // a match in play: the bar hides once it is over
 	}
 }

@@ -21,5 +21,6 @@ public static class FlowScene
 		sound.sounds[0].clip = new AudioClip ("menu_bg", 60);
 		HudScript hud = Scenes.Add<HudScript> ("Hud", null, "Hud");
 		hud.SoundText = Scenes.Add<TextMesh> ("SoundText", hud.transform);
+		hud.PowerBar = Scenes.Object ("PowerBar", hud.transform);
 	}
 }
