@@ -4,20 +4,6 @@ using UnityEngine;
 
 public static class AirstrikeScene
 {
-	// what the level menu and tutorial would have set, the rig and the enemy handler
-	public static SniperRig Rig (int enemies) {
-		PlayerPrefs.SetInt ("HasBeenThroughGamePlayTutorial", 1);
-		LevelData level = ScriptableObject.CreateInstance<LevelData> ();
-		level.enemyCount = new[] { enemies, 0, 0, 0, 0 };
-		LMC.currentLevelData = level;
-		LMC.gameplayOver = false;
-		SniperRig rig = SniperRig.Build ();
-		Sniper3DEnemyHandler handler = Scenes.Add<Sniper3DEnemyHandler> ("EnemyHandler");
-		handler.player = rig.player;
-		handler.hud = rig.hud;
-		handler.totalEnemies = enemies;
-		return rig;
-	}
 	public static AudioSource Sound (string name, GameObject on, float seconds) {
 		AudioSource a = on.AddComponent<AudioSource> ();
 		a.clip = new AudioClip (name, seconds);
@@ -25,7 +11,7 @@ public static class AirstrikeScene
 	}
 
 	public static void Build () {
-		SniperRig rig = Rig (0);
+		SniperRig rig = SniperRig.Mission (0);
 		AirStrikeScript strike = rig.hud.airstrike = Scenes.Add<AirStrikeScript> ("AirStrike");
 		rig.hud.airstrikeLaunchSound = Sound ("AirstrikeLaunch", rig.hud.gameObject, 1);
 		strike.player = rig.player.gameObject;

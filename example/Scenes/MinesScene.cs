@@ -6,7 +6,7 @@ using UnityEngine.AI;
 public static class MinesScene
 {
 	public static void Build () {
-		SniperRig rig = AirstrikeScene.Rig (1);
+		SniperRig rig = SniperRig.Mission (1);
 		PowerMineScript mines = rig.hud.mine = Scenes.Add<PowerMineScript> ("Mines");
 		rig.hud.minePlotSound = AirstrikeScene.Sound ("MinePlot", rig.hud.gameObject, 1);
 		mines.player = rig.player.gameObject;

@@ -11,17 +11,9 @@ public static class ShipScene
 	}
 
 	public static void Build () {
-		PlayerPrefs.SetInt ("HasBeenThroughGamePlayTutorial", 1);
-		LevelData level = ScriptableObject.CreateInstance<LevelData> ();
-		level.enemyCount = new[] { 1, 0, 0, 0, 0 };
-		LMC.currentLevelData = level;
-		LMC.gameplayOver = false;
 		Constants.Selected_Level = 3;
 		Constants.Level_Message = "Survive the ship";
-		SniperRig rig = SniperRig.Build ();
-		Sniper3DEnemyHandler handler = Scenes.Add<Sniper3DEnemyHandler> ("EnemyHandler");
-		handler.player = rig.player;
-		handler.hud = rig.hud;
+		SniperRig rig = SniperRig.Mission (1);
 		PlayerScript player = rig.player;
 		BoxCollider body = player.gameObject.AddComponent<BoxCollider> ();
 		body.isTrigger = true;

@@ -7,6 +7,7 @@ public class SniperRig
 	public MouseLook look;
 	public PlayerScript player;
 	public HudScript hud;
+	public Sniper3DEnemyHandler handler;
 
 	static GameObject Off (string name, Transform parent) { GameObject g = Scenes.Object (name, parent); g.SetActive (false); return g; }
 	static TextMesh Text (string name, Transform parent) { return Scenes.Add<TextMesh> (name, parent); }
@@ -19,6 +20,23 @@ public class SniperRig
 		Material[] m = new Material[n];
 		for (int i = 0; i < n; i++) m[i] = new Material (Shader.Find ("Standard"));
 		return m;
+	}
+
+	// a mission as the level menu and login leave it (tutorial done unless asked), the rig and
+	// the enemy handler counting its enemies
+	public static SniperRig Mission (int enemies, bool tutorialDone = true) {
+		if (tutorialDone) PlayerPrefs.SetInt ("HasBeenThroughGamePlayTutorial", 1);
+		LevelData level = ScriptableObject.CreateInstance<LevelData> ();
+		level.enemyCount = new[] { enemies, 0, 0, 0, 0 };
+		LMC.currentLevelData = level;
+		LMC.gameplayOver = false;
+		Constants.Bullet_Fired = 0;
+		SniperRig rig = Build ();
+		rig.handler = Scenes.Add<Sniper3DEnemyHandler> ("EnemyHandler");
+		rig.handler.player = rig.player;
+		rig.handler.hud = rig.hud;
+		rig.handler.totalEnemies = enemies;
+		return rig;
 	}
 
 	// The scene sets the level menu's choices first: MouseLook reads LMC.currentLevelData at Start.

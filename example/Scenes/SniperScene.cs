@@ -8,19 +8,9 @@ public static class SniperScene
 	public static void BuildCivilian () { Build (true); }
 
 	static void Build (bool civilian) {
-		PlayerPrefs.SetInt ("HasBeenThroughGamePlayTutorial", 1);
-		LevelData level = ScriptableObject.CreateInstance<LevelData> ();
-		level.enemyCount = new[] { 2, 0, 0, 0, 0 };
-		LMC.currentLevelData = level;
-		LMC.gameplayOver = false;
 		Constants.Selected_Level = 3;
 		Constants.Level_Message = "Take out both targets";
-		Constants.Bullet_Fired = 0;
-		SniperRig rig = SniperRig.Build ();
-		Sniper3DEnemyHandler handler = Scenes.Add<Sniper3DEnemyHandler> ("EnemyHandler");
-		handler.player = rig.player;
-		handler.hud = rig.hud;
-		handler.totalEnemies = 2;
+		Sniper3DEnemyHandler handler = SniperRig.Mission (2).handler;
 		handler.FailureMessage = "The targets got away";
 		Enemy ("Enemy1", handler.transform, new Vector3 (0, -1.3f, 20), 150);
 		Enemy ("Enemy2", handler.transform, new Vector3 (3.8f, -0.3f, 20), 200);

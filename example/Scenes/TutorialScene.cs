@@ -6,18 +6,10 @@ using UnityEngine;
 public static class TutorialScene
 {
 	public static void Build () {
-		LevelData level = ScriptableObject.CreateInstance<LevelData> ();
-		level.enemyCount = new[] { 2, 0, 0, 0, 0 };
-		LMC.currentLevelData = level;
-		LMC.gameplayOver = false;
 		Constants.Selected_Level = 1;
 		Constants.Level_Message = "Take out the target";
-		Constants.Bullet_Fired = 0;
-		SniperRig rig = SniperRig.Build ();
-		Sniper3DEnemyHandler handler = Scenes.Add<Sniper3DEnemyHandler> ("EnemyHandler");
-		handler.player = rig.player;
-		handler.hud = rig.hud;
-		handler.totalEnemies = 2;
+		SniperRig rig = SniperRig.Mission (2, false);
+		Sniper3DEnemyHandler handler = rig.handler;
 		SniperScene.Enemy ("Target", handler.transform, new Vector3 (3.8f, -1.3f, 20), 100).transform.Find ("Head").tag = "TutorialEnemy";
 		EnemyScript prisoner = SniperScene.Enemy ("Prisoner2", handler.transform, new Vector3 (0, -1.3f, 20), 100);
 		prisoner.gameObject.AddComponent<PrisonerBehaviour> ();
