@@ -27,11 +27,6 @@ namespace UnityEngine
 			float z = Math.Abs (l.z) < 1e-5f ? 1e-5f : l.z;
 			return new Vector3 (Screen.width * 0.5f + l.x / z * Focal, Screen.height * 0.5f + l.y / z * Focal, l.z);
 		}
-		public Ray ScreenPointToRay (Vector3 s) {
-			Vector3 d = new Vector3 (s.x - Screen.width * 0.5f, s.y - Screen.height * 0.5f, Focal);
-			return new Ray (transform.position, transform.rotation * d);
-		}
-		public Vector3 ScreenToWorldPoint (Vector3 s) { return ScreenPointToRay (s).GetPoint (s.z); }
 	}
 
 	public class AudioListener : Behaviour { public static float volume = 1f; }
@@ -116,7 +111,6 @@ namespace UnityEngine
 		Color[] pixels;
 		internal Color[] applied;
 		public void SetPixel (int x, int y, Color c) { if (pixels == null) pixels = new Color[width * height]; pixels[y * width + x] = c; }
-		public Color GetPixel (int x, int y) { return pixels == null ? Color.clear : pixels[y * width + x]; }
 		public void Apply () { applied = pixels == null ? null : (Color[])pixels.Clone (); }
 	}
 	public class Shader : Object
@@ -130,8 +124,6 @@ namespace UnityEngine
 		public Shader shader;
 		public Material (Shader shader) { this.shader = shader; name = shader != null ? shader.name : "Material"; }
 		public Material (Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; name = source.name; }
-		public void SetColor (string property, Color c) { if (property == "_Color") color = c; }
-		public Color GetColor (string property) { return color; }
 	}
 
 	public class Renderer : Component
@@ -219,7 +211,6 @@ namespace UnityEngine
 		public void SetInteger (string n, int v) { parameters[n] = v; }
 		public void SetFloat (string n, float v) { parameters[n] = v; }
 		public void SetTrigger (string n) { parameters[n] = "trigger"; }
-		public void ResetTrigger (string n) { parameters.Remove (n); }
 		public bool GetBool (string n) { object v; return parameters.TryGetValue (n, out v) && v is bool && (bool)v; }
 		public int GetInteger (string n) { object v; return parameters.TryGetValue (n, out v) && v is int ? (int)v : 0; }
 		public float GetFloat (string n) { object v; return parameters.TryGetValue (n, out v) && v is float ? (float)v : 0; }
@@ -328,8 +319,6 @@ namespace UnityEngine.AI
 		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; isStopped = false; return true; }
 		public void Stop () { isStopped = true; }
 		public void Resume () { isStopped = false; }
-		public bool Warp (Vector3 p) { transform.position = p; return true; }
-		public void ResetPath () { hasPath = false; }
 		void Update () {
 			velocity = Vector3.zero;
 			if (isStopped || !hasPath) return;

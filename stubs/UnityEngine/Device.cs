@@ -70,9 +70,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp (int b) { return up.Contains ("mouse" + b); }
 		public static bool GetButton (string name) { return held.Contains ("button:" + name); }
 		public static bool GetButtonDown (string name) { return down.Contains ("button:" + name); }
-		public static bool GetButtonUp (string name) { return up.Contains ("button:" + name); }
 		public static float GetAxis (string name) { float v; return axes.TryGetValue (name, out v) ? v : 0; }
-		public static float GetAxisRaw (string name) { return GetAxis (name); }
 
 		// host side: edges last one frame
 		public static void PressKey (string name) { Press (Key (name)); }
@@ -121,8 +119,6 @@ namespace UnityEngine
 		public static void LogException (Exception e) { Write ("Exception: " + e); }
 		public static void DrawLine (Vector3 a, Vector3 b) { }
 		public static void DrawLine (Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay (Vector3 a, Vector3 d) { }
-		public static void DrawRay (Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, WindowsPlayer, LinuxPlayer }
@@ -131,12 +127,9 @@ namespace UnityEngine
 	{
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static int targetFrameRate = -1;
-		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
 		public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene ().name; } }
-		public static void LoadLevel (string name) { SceneManagement.SceneManager.LoadScene (name); }
 		// no scene files exist: an additive load adds nothing
 		public static void LoadLevelAdditive (string name) { Debug.Log ("LoadLevelAdditive " + name); }
-		public static void OpenURL (string url) { Debug.Log ("OpenURL " + url); }
 		public static void Quit () { Debug.Log ("Application.Quit"); }
 	}
 
@@ -211,7 +204,6 @@ namespace UnityEngine
 		public static void Label (Rect r, string text) { Draw ("label \"" + text + "\" " + r + " " + color); }
 		public static void Label (Rect r, string text, GUIStyle style) { Label (r, text); }
 		public static void Label (Rect r, Texture t, GUIStyle style) { Draw ("label " + (t ? t.name : "null") + " " + r + " " + color + Pixel (t)); }
-		public static bool Button (Rect r, string text) { Draw ("button \"" + text + "\" " + r); return false; }
 	}
 
 	public static class Gizmos

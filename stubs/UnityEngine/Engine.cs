@@ -47,7 +47,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour target;
 			public string method;
-			public float due, rate;
+			public float due;
 		}
 
 		/// <summary>Raised once a frame after LateUpdate, for tween libraries.</summary>
@@ -82,10 +82,8 @@ namespace UnityEngine
 				|| c.waitingFor is Coroutine && ((Coroutine)c.waitingFor).done);
 			foreach (Invocation i in invokes.Where (i => i.due <= Time.time).OrderBy (i => i.due).ToArray ()) {
 				if (!invokes.Contains (i)) continue;
-				if (i.rate < 0) invokes.Remove (i);
-				else i.due += Math.Max (i.rate, 0.0001f);
+				invokes.Remove (i);
 				if (i.target && i.target.gameObject.activeInHierarchy) i.target.Call (i.method);
-				else if (!i.target) invokes.Remove (i);
 			}
 			Message ("LateUpdate");
 			TweenUpdate?.Invoke ();

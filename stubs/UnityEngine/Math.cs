@@ -190,7 +190,6 @@ namespace UnityEngine
 			if (Dot (a, b) < 0) b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
 			return new Quaternion (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).Normalized ();
 		}
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) { return SlerpUnclamped (a, b, Mathf.Clamp01 (t)); }
 		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) { return LerpUnclamped (a, b, Mathf.Clamp01 (t)); }
 		public static Quaternion RotateTowards (Quaternion from, Quaternion to, float maxDegrees) {
 			float angle = Angle (from, to);
@@ -223,8 +222,6 @@ namespace UnityEngine
 				At (1, 0) * p.x + At (1, 1) * p.y + At (1, 2) * p.z + At (1, 3),
 				At (2, 0) * p.x + At (2, 1) * p.y + At (2, 2) * p.z + At (2, 3));
 		}
-		public Vector3 MultiplyPoint (Vector3 p) { return MultiplyPoint3x4 (p); }
-		public Vector3 MultiplyVector (Vector3 v) { return MultiplyPoint3x4 (v) - MultiplyPoint3x4 (Vector3.zero); }
 	}
 
 	public struct Color
@@ -325,10 +322,7 @@ namespace UnityEngine
 		public static int Max (int a, int b) { return a > b ? a : b; }
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static float Ceil (float f) { return (float)Math.Ceiling (f); }
 		public static float Round (float f) { return (float)Math.Round (f); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		public static int RoundToInt (float f) { return (int)Math.Round (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
@@ -344,7 +338,6 @@ namespace UnityEngine
 		public static float MoveTowards (float a, float b, float maxDelta) {
 			return Abs (b - a) <= maxDelta ? b : a + Sign (b - a) * maxDelta;
 		}
-		public static bool Approximately (float a, float b) { return Abs (b - a) < Max (1e-6f * Max (Abs (a), Abs (b)), 1e-5f); }
 	}
 
 	public static class Random
@@ -359,14 +352,6 @@ namespace UnityEngine
 				while (true) {
 					Vector3 p = new Vector3 (Range (-1f, 1f), Range (-1f, 1f), Range (-1f, 1f));
 					if (p.sqrMagnitude <= 1) return p;
-				}
-			}
-		}
-		public static Vector2 insideUnitCircle {
-			get {
-				while (true) {
-					Vector2 p = new Vector2 (Range (-1f, 1f), Range (-1f, 1f));
-					if (p.x * p.x + p.y * p.y <= 1) return p;
 				}
 			}
 		}

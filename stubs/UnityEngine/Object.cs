@@ -25,7 +25,6 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Object ? this == (Object)o : o == null && destroyed; }
 		public override int GetHashCode () { return base.GetHashCode (); }
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
-		public int GetInstanceID () { return base.GetHashCode (); }
 
 		public static T Instantiate<T> (T original) where T : Object { return (T)Cloner.Clone (original, null, null, null); }
 		public static T Instantiate<T> (T original, Transform parent) where T : Object { return (T)Cloner.Clone (original, null, null, parent); }
@@ -62,7 +61,6 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public class GameObject : Object
 	{
@@ -168,10 +166,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			foreach (Transform t in transform.Hierarchy ().Select (g => g.transform).ToArray ())
-				t.gameObject.SendMessage (methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find (string name) {
 			if (name.Contains ("/")) {
@@ -183,16 +177,7 @@ namespace UnityEngine
 			return Engine.objects.FirstOrDefault (g => g.activeInHierarchy && g.name == name);
 		}
 		public static GameObject FindGameObjectWithTag (string tag) { return Engine.objects.FirstOrDefault (g => g.activeInHierarchy && g.tag == tag); }
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
 		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.objects.Where (g => g.activeInHierarchy && g.tag == tag).ToArray (); }
-		public static GameObject CreatePrimitive (PrimitiveType type) {
-			GameObject g = new GameObject (type.ToString ());
-			g.AddComponent<MeshFilter> ().mesh = new Mesh ();
-			g.AddComponent<MeshRenderer> ();
-			if (type == PrimitiveType.Sphere) g.AddComponent<SphereCollider> ();
-			else g.AddComponent<BoxCollider> ();
-			return g;
-		}
 	}
 
 	public class Component : Object
@@ -217,9 +202,6 @@ namespace UnityEngine
 		public void SendMessage (string methodName, object value) { owner.SendMessage (methodName, value); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) { owner.SendMessage (methodName, value, options); }
 		public void SendMessage (string methodName, SendMessageOptions options) { owner.SendMessage (methodName, options); }
-		public void BroadcastMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			owner.BroadcastMessage (methodName, value, options);
-		}
 	}
 
 	public class Behaviour : Component
@@ -290,13 +272,9 @@ namespace UnityEngine
 		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutines (this, c => c == routine); }
 		public void StopAllCoroutines () { Engine.StopCoroutines (this, null); }
 
-		public void Invoke (string methodName, float time) { Engine.invokes.Add (new Engine.Invocation { target = this, method = methodName, due = Time.time + time, rate = -1 }); }
-		public void InvokeRepeating (string methodName, float time, float rate) {
-			Engine.invokes.Add (new Engine.Invocation { target = this, method = methodName, due = Time.time + time, rate = rate });
-		}
+		public void Invoke (string methodName, float time) { Engine.invokes.Add (new Engine.Invocation { target = this, method = methodName, due = Time.time + time }); }
 		public void CancelInvoke () { Engine.invokes.RemoveAll (i => i.target == this); }
 		public void CancelInvoke (string methodName) { Engine.invokes.RemoveAll (i => i.target == this && i.method == methodName); }
-		public bool IsInvoking (string methodName) { return Engine.invokes.Any (i => i.target == this && i.method == methodName); }
 		public static void print (object message) { Debug.Log (message); }
 	}
 

@@ -59,11 +59,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild (string path) { return Find (path); }
-		public bool IsChildOf (Transform p) {
-			for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true;
-			return false;
-		}
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.TransformPoint (localPosition); }
@@ -91,8 +86,6 @@ namespace UnityEngine
 			p = Quaternion.Inverse (localRotation) * (p - localPosition);
 			return new Vector3 (p.x / localScale.x, p.y / localScale.y, p.z / localScale.z);
 		}
-		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 		public Matrix4x4 localToWorldMatrix {
 			get {
 				Matrix4x4 local = Matrix4x4.TRS (localPosition, localRotation, localScale);
