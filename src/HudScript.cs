@@ -340,7 +340,8 @@ void setCurrentSceneValue()
 	}
 	
 	void updatePowerBar(){
-		PowerBar.transform.localScale = new Vector3(currentPower/100f,1,1);
+		Vector3 localScaleBefore = PowerBar.transform.localScale;
+		PowerBar.transform.localScale = new Vector3(currentPower/100f, localScaleBefore.y, localScaleBefore.z);
 	}
 
 	public void updateHealthBar(){

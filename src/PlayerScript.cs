@@ -171,7 +171,7 @@ public class PlayerScript
 		}
 		if (!isShieldEnabled) {
 			HealthManager.DeductHealth (pDamage);
-			playerCurrentHealth -= pDamage;
+			playerCurrentHealth = HealthManager.HealthValue;
 			hudScript.updateHealthBar ();
 			animateHitEffect ();
 

@@ -16,13 +16,14 @@ public class HudTests : GameTest
 	[Fact]
 	public void RocketsHitUntilDeathExceptWhileTheShieldIsUp () {
 		HudScript hud = Begin ();
+		HealthManager.SetHealthValues (80, 100, 60);
 		GameObject.Find ("Ship").SendMessage ("startFiring");
 		Engine.Run (8.5f);
-		Assert.Equal (70, HealthManager.HealthValue, 0);
-		Assert.Equal (0.7f, hud.HealthBar.transform.localScale.x, 2);
+		Assert.Equal (50, HealthManager.HealthValue, 0);
+		Assert.Equal (HealthManager.HealthValue / hud.player.MaxHealth, hud.HealthBar.transform.localScale.x, 2);
 		hud.OnInvulPressed ();
 		Engine.Run (5.5f);
-		Assert.Equal (70, HealthManager.HealthValue, 0);
+		Assert.Equal (50, HealthManager.HealthValue, 0);
 		Assert.False (hud.player.isPlayerDead ());
 		Engine.Run (6.5f);
 		Assert.True (hud.player.isPlayerDead ());
