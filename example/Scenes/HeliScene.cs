@@ -17,6 +17,7 @@ public static class HeliScene
 		ps.hudScript = Scenes.Add<HudScript> ("Hud", null, "Hud");
 		ps.hudScript.enabled = false;
 		ps.hudScript.player = ps;
+		WavesScene.HitParts (ps);
 		ps.hudScript.TutorialPanel = Hidden ("TutorialPanel", ps.hudScript.transform);
 		ps.HUDItems = Hidden ("HUDItems", ps.hudScript.transform);
 		ps.GameItems = Hidden ("GameItems", null);

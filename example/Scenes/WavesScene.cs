@@ -89,17 +89,22 @@ public static class WavesScene
 	public static PlayerScript Player () {
 		PlayerScript player = Trigger<PlayerScript> (Scenes.Object ("Player", null, "Player"), 2);
 		player.guns = Scenes.Object ("Guns", player.transform);
-		player.BloodSplat = Scenes.Add<tk2dSpriteAnimator> ("BloodSplat", player.transform);
-		player.hitSprite = Scenes.Add<tk2dSprite> ("HitFlash", player.transform);
-		player.hitSprite.gameObject.SetActive (false);
 		HudScript hud = player.hudScript = Scenes.Add<HudScript> ("Hud", null, "Hud");
 		hud.enabled = false;
 		hud.player = player;
-		hud.HealthBar = Scenes.Object ("HealthBar", hud.transform);
+		HitParts (player);
 		hud.enemiesKilledBar = Scenes.Object ("KillBar", hud.transform);
 		hud.txtEnemyCount = Scenes.Add<TextMesh> ("EnemyCount", hud.transform);
 		Scenes.Add<HealthManager> ("HealthManager");
 		return player;
+	}
+
+	// what a hit on the player shows: the blood splat, the hit flash and the HUD's health bar
+	public static void HitParts (PlayerScript player) {
+		player.BloodSplat = Scenes.Add<tk2dSpriteAnimator> ("BloodSplat", player.transform);
+		player.hitSprite = Scenes.Add<tk2dSprite> ("HitFlash", player.transform);
+		player.hitSprite.gameObject.SetActive (false);
+		player.hudScript.HealthBar = Scenes.Object ("HealthBar", player.hudScript.transform);
 	}
 
 	public static T Trigger<T> (GameObject g, float size) where T : Component {
