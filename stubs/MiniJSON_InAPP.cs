@@ -1,22 +1,21 @@
 // Stands in for the MiniJSON_InAPP helper: JSON text to Hashtable/ArrayList and back, with
 // Json.NET doing the parsing and writing.
 using System.Collections;
+using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 public class MiniJSON_InAPP {
-	// Date-like strings stay strings.
-	static JsonSerializerSettings settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
-
 	public static string jsonEncode (object json) {
 		return JsonConvert.SerializeObject (json);
 	}
 
-	// Objects become Hashtables, arrays ArrayLists, numbers doubles; null on bad input.
+	// Objects become Hashtables, arrays ArrayLists, numbers doubles, date-like strings stay
+	// strings; null on bad input, cut-off text included.
 	public static object jsonDecode (string json) {
 		try {
-			JToken token = JsonConvert.DeserializeObject<JToken> (json, settings);
-			return token == null ? null : convert (token);
+			using (JsonTextReader reader = new JsonTextReader (new StringReader (json)) { DateParseHandling = DateParseHandling.None })
+				return convert (JToken.ReadFrom (reader));
 		} catch (JsonException) {
 			return null;
 		}

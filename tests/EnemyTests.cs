@@ -25,7 +25,7 @@ public class EnemyTests : GameTest
 		foreach (Type type in new[] { typeof (EnemySoldierScript), typeof (EnemyCommandoScript), typeof (EnemyHUMVScript),
 			typeof (EnemyCopterScript), typeof (EnemyTankScript), typeof (EnemySoldierScript) }) {
 			Engine.Run (5);
-			EnemyScript enemy = Object.FindObjectsOfType<EnemyScript> ().Single (e => e.IsAlive);
+			EnemyScript enemy = (EnemyScript)Object.FindObjectsOfType (typeof (EnemyScript)).Single (e => ((EnemyScript)e).IsAlive);
 			Assert.IsType (type, enemy);
 			Assert.Equal (0, completed);
 			enemy.setDamage (1000, Vector3.zero);

@@ -1,5 +1,6 @@
-// Each test starts as a fresh launch of the game would: no PlayerPrefs, and the game's static
-// flags, counters, singletons and event handlers back at their values before the first test.
+// Each test starts as a fresh launch of the game would: on Android, no PlayerPrefs, and the
+// game's static flags, counters, singletons and event handlers back at their values before the
+// first test.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +18,7 @@ public abstract class GameTest
 
 	protected GameTest () {
 		PlayerPrefs.DeleteAll ();
+		Application.platform = RuntimePlatform.Android;
 		foreach (var p in initial) p.Key.SetValue (null, p.Value);
 	}
 }

@@ -51,7 +51,7 @@ public class HelperTests : GameTest
 		Scenes.Load ("flow");
 		Find ("Splash").GetComponent<Sniper3DSplashScript> ().ClearPreference = true;
 		Engine.Run (0.1f);
-		Assert.False (PlayerPrefs.HasKey ("TutorialDone"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("TutorialDone"));
 		Assert.Equal (0f, Vector3.Distance (new Vector3 (100, 0, 50), Find ("Environment").transform.position), 3);
 		Engine.Run (1);
 		Assert.Equal ("EnvironmentLoader1", SceneManager.GetActiveScene ().name);

@@ -18,13 +18,13 @@ public class PowerTests : GameTest
 		hud.SendMessage ("OnAirStrikePressed");
 		GameObject jet = GameObject.Find ("Jet");
 		Engine.Run (4.3f);
-		AirStrikeBomb[] bombs = Object.FindObjectsOfType<AirStrikeBomb> ();
+		AirStrikeBomb[] bombs = Object.FindObjectsOfType (typeof (AirStrikeBomb)).Cast<AirStrikeBomb> ().ToArray ();
 		Assert.Equal (14, bombs.Length);
 		Assert.All (bombs, b => Assert.InRange (b.transform.position.y, -0.5f, 0.5f));
 		Assert.All (bombs, b => Assert.True (b.particles.emit && !b.GetComponent<Renderer> ().enabled));
 		Assert.Equal (65, Constants.AIRSTRIKE_DAMAGE);
 		Engine.Run (1.5f);
-		Assert.Empty (Object.FindObjectsOfType<AirStrikeBomb> ());
+		Assert.Empty (Object.FindObjectsOfType (typeof (AirStrikeBomb)));
 		Engine.Run (2.5f);
 		Assert.False (jet.activeSelf);
 		hud.SendMessage ("OnAirStrikePressed");
@@ -35,15 +35,15 @@ public class PowerTests : GameTest
 	public void MinesRingThePlayerHurtAnEnemyAndRefillOnlyEmptySlots () {
 		GameObject hud = Load ("mines", "MinesLevel");
 		hud.SendMessage ("OnMinesPressed");
-		var rings = Object.FindObjectsOfType<MineItemScript> ().GroupBy (m => Mathf.RoundToInt (m.transform.position.magnitude));
+		var rings = Object.FindObjectsOfType (typeof (MineItemScript)).GroupBy (m => Mathf.Round (((MineItemScript)m).transform.position.magnitude));
 		Assert.Equal (new[] { "10:15", "13:15", "16:15" }, rings.Select (g => g.Key + ":" + g.Count ()).OrderBy (s => s));
 		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");
 		Engine.Run (5.5f);
 		Assert.Equal (50f, GameObject.Find ("Enemy").GetComponent<EnemyScript> ().health);
-		Assert.Equal (43, Object.FindObjectsOfType<MineItemScript> ().Length);
+		Assert.Equal (43, Object.FindObjectsOfType (typeof (MineItemScript)).Length);
 		hud.SendMessage ("OnMinesPressed");
-		Assert.Equal (45, Object.FindObjectsOfType<MineItemScript> ().Length);
+		Assert.Equal (45, Object.FindObjectsOfType (typeof (MineItemScript)).Length);
 		Object.FindObjectOfType<PowerMineScript> ().resetPower ();
-		Assert.Empty (Object.FindObjectsOfType<MineItemScript> ());
+		Assert.Empty (Object.FindObjectsOfType (typeof (MineItemScript)));
 	}
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public float fieldOfView = 60f;
 		public int cullingMask = -1;
 		public static Camera current;
 		public static Camera main {
@@ -28,8 +28,6 @@ namespace UnityEngine
 			return new Vector3 (Screen.width * 0.5f + l.x / z * Focal, Screen.height * 0.5f + l.y / z * Focal, l.z);
 		}
 	}
-
-	public class AudioListener : Behaviour { public static float volume = 1f; }
 
 	public class Collider : Component
 	{
@@ -82,7 +80,6 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public Mesh sharedMesh;
-		public bool convex;
 		protected override Bounds Local { get { return sharedMesh != null ? sharedMesh.bounds : base.Local; } }
 	}
 
@@ -92,7 +89,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic, useGravity = true, freezeRotation;
+		public bool isKinematic, freezeRotation;
 		public float mass = 1f;
 		// forces change the velocity; the stand-in runs no physics simulation
 		public void AddForce (Vector3 f) { AddForce (f, ForceMode.Force); }
@@ -129,13 +126,11 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material, sharedMaterial;
+		public Material material;
 		public Material[] materials = new Material[0];
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
-	public class LineRenderer : Renderer { }
 
 	public class Mesh : Object
 	{
@@ -183,7 +178,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
+		public bool loop;
 		float startTime = -1, endTime = -1;
 		public bool isPlaying {
 			get { return startTime >= 0 && clip != null && (loop || Time.realtimeSinceStartup < endTime); }
@@ -206,7 +201,6 @@ namespace UnityEngine
 		public readonly Dictionary<string, object> parameters = new Dictionary<string, object> ();
 		public string state = "";
 		public float speed = 1f;
-		public bool applyRootMotion;
 		public void SetBool (string n, bool v) { parameters[n] = v; }
 		public void SetInteger (string n, int v) { parameters[n] = v; }
 		public void SetFloat (string n, float v) { parameters[n] = v; }
@@ -215,8 +209,6 @@ namespace UnityEngine
 		public int GetInteger (string n) { object v; return parameters.TryGetValue (n, out v) && v is int ? (int)v : 0; }
 		public float GetFloat (string n) { object v; return parameters.TryGetValue (n, out v) && v is float ? (float)v : 0; }
 		public void Play (string s) { state = s; }
-		public void Play (string s, int layer) { state = s; }
-		public void Play (string s, int layer, float normalizedTime) { state = s; }
 		public void CrossFade (string s, float duration) { state = s; }
 	}
 
@@ -259,7 +251,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool playing, loop = true, enableEmission = true;
+		public bool playing, loop = true;
 		public float duration = 1f;
 		float stopTime = -1;
 		public bool isPlaying { get { return playing && (loop || Time.time < stopTime); } }
@@ -277,12 +269,10 @@ namespace UnityEngine
 	}
 	public class ParticleRenderer : Renderer { }
 
-	public enum LightType { Spot, Directional, Point }
 	public class Light : Behaviour
 	{
 		public float intensity = 1f, range = 10f;
 		public Color color = Color.white;
-		public LightType type = LightType.Point;
 	}
 
 	public class TextMesh : Component
@@ -303,7 +293,6 @@ namespace UnityEngine.UI
 {
 	public class Graphic : MonoBehaviour { public Color color = Color.white; }
 	public class Text : Graphic { public string text = ""; public int fontSize = 14; }
-	public class Image : Graphic { public float fillAmount = 1f; }
 }
 
 namespace UnityEngine.AI
@@ -312,10 +301,9 @@ namespace UnityEngine.AI
 	{
 		Vector3 dest;
 		public Vector3 destination { get { return dest; } set { SetDestination (value); } }
-		public float speed = 3.5f, angularSpeed = 120f, stoppingDistance, baseOffset, radius = 0.5f, height = 2f;
+		public float speed = 3.5f, stoppingDistance, baseOffset, radius = 0.5f, height = 2f;
 		public bool isStopped, updateRotation = true, hasPath;
 		public Vector3 velocity;
-		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
 		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; isStopped = false; return true; }
 		public void Stop () { isStopped = true; }
 		public void Resume () { isStopped = false; }

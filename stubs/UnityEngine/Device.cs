@@ -95,10 +95,8 @@ namespace UnityEngine
 		public static void SetInt (string key, int value) { values[key] = value; }
 		public static void SetFloat (string key, float value) { values[key] = value; }
 		public static void SetString (string key, string value) { values[key] = value; }
-		public static bool HasKey (string key) { return values.ContainsKey (key); }
 		public static void DeleteKey (string key) { values.Remove (key); }
 		public static void DeleteAll () { values.Clear (); }
-		public static void Save () { }
 		/// <summary>Every stored key and value, for the host to show.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All { get { return values.ToArray (); } }
 	}
@@ -130,7 +128,6 @@ namespace UnityEngine
 		public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene ().name; } }
 		// no scene files exist: an additive load adds nothing
 		public static void LoadLevelAdditive (string name) { Debug.Log ("LoadLevelAdditive " + name); }
-		public static void Quit () { Debug.Log ("Application.Quit"); }
 	}
 
 	public static class Screen
@@ -138,9 +135,7 @@ namespace UnityEngine
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
 		public static bool lockCursor;
-		public static int sleepTimeout;
 	}
-	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class LayerMask
 	{
@@ -161,13 +156,11 @@ namespace UnityEngine
 		public static bool visible = true;
 	}
 
-	public enum FogMode { Linear = 1, Exponential, ExponentialSquared }
 	public static class RenderSettings
 	{
 		public static bool fog;
 		public static Color fogColor = Color.clear, ambientLight = Color.black;
-		public static float fogDensity, fogStartDistance, fogEndDistance = 300;
-		public static FogMode fogMode = FogMode.ExponentialSquared;
+		public static float fogStartDistance, fogEndDistance = 300;
 	}
 
 	public static class Resources
@@ -225,32 +218,18 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray, out hit, Mathf.Infinity); }
-		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance) { return Raycast (ray, out hit, maxDistance, -1); }
-		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance, int layerMask) {
-			RaycastHit[] all = RaycastAll (ray, maxDistance, layerMask);
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit) {
+			RaycastHit[] all = RaycastAll (origin, direction);
 			hit = all.FirstOrDefault ();
 			return all.Length > 0;
 		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
-			return Raycast (new Ray (origin, direction), out hit, maxDistance);
-		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, float maxDistance) {
-			RaycastHit hit;
-			return Raycast (new Ray (origin, direction), out hit, maxDistance);
-		}
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit) {
-			return Raycast (new Ray (origin, direction), out hit, Mathf.Infinity);
-		}
-		public static RaycastHit[] RaycastAll (Vector3 origin, Vector3 direction) { return RaycastAll (new Ray (origin, direction)); }
-		public static RaycastHit[] RaycastAll (Ray ray) { return RaycastAll (ray, Mathf.Infinity, -1); }
-		public static RaycastHit[] RaycastAll (Ray ray, float maxDistance) { return RaycastAll (ray, maxDistance, -1); }
-		public static RaycastHit[] RaycastAll (Ray ray, float maxDistance, int layerMask) {
+		public static RaycastHit[] RaycastAll (Vector3 origin, Vector3 direction) {
+			Ray ray = new Ray (origin, direction);
 			var hits = new List<RaycastHit> ();
-			foreach (GameObject g in Engine.objects.Where (g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0).ToArray ())
+			foreach (GameObject g in Engine.objects.Where (g => g.activeInHierarchy).ToArray ())
 				foreach (Collider c in g.GetComponents<Collider> ()) {
 					RaycastHit h;
-					if (c.enabled && c.Raycast (ray, out h, maxDistance)) hits.Add (h);
+					if (c.enabled && c.Raycast (ray, out h, Mathf.Infinity)) hits.Add (h);
 				}
 			return hits.OrderBy (h => h.distance).ToArray ();
 		}

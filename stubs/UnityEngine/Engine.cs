@@ -237,7 +237,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Clears every object (OnDisable and OnDestroy, as an unload sends), coroutine and
-		/// timer and restarts time; PlayerPrefs stay.</summary>
+		/// timer and restarts time; PlayerPrefs and the platform stay.</summary>
 		public static void Reset () {
 			foreach (GameObject g in objects.Where (g => g.transform.parent == null).ToArray ()) DestroyNow (g);
 			objects.Clear ();
@@ -254,7 +254,6 @@ namespace UnityEngine
 			GUI.draws.Clear ();
 			Debug.history.Clear ();
 			Random.InitState (0);
-			Application.platform = RuntimePlatform.Android;
 			SceneManagement.SceneManager.activeScene = "";
 			Camera.current = null;
 		}

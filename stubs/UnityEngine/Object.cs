@@ -48,7 +48,6 @@ namespace UnityEngine
 		}
 		public static T FindObjectOfType<T> () where T : Object { return (T)FindObjectOfType (typeof (T)); }
 		public static Object FindObjectOfType (Type t) { return FindObjectsOfType (t).FirstOrDefault (); }
-		public static T[] FindObjectsOfType<T> () where T : Object { return FindObjectsOfType (typeof (T)).Cast<T> ().ToArray (); }
 		public static Object[] FindObjectsOfType (Type t) {
 			var list = new List<Object> ();
 			foreach (GameObject go in Engine.objects.ToArray ())
@@ -59,8 +58,6 @@ namespace UnityEngine
 			return list.ToArray ();
 		}
 	}
-
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class GameObject : Object
 	{
@@ -152,10 +149,8 @@ namespace UnityEngine
 			return default (T);
 		}
 
-		public void SendMessage (string methodName) { SendMessage (methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string methodName, object value) { SendMessage (methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string methodName, SendMessageOptions options) { SendMessage (methodName, null, options); }
-		public void SendMessage (string methodName, object value, SendMessageOptions options) {
+		public void SendMessage (string methodName) { SendMessage (methodName, null); }
+		public void SendMessage (string methodName, object value) {
 			if (!activeInHierarchy) return;
 			bool received = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour> ().ToArray ())
@@ -163,7 +158,7 @@ namespace UnityEngine
 					received = true;
 					b.Call (methodName, value);
 				}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!received)
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
 
@@ -200,8 +195,6 @@ namespace UnityEngine
 		public T GetComponentInParent<T> () { return owner.GetComponentInParent<T> (); }
 		public void SendMessage (string methodName) { owner.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { owner.SendMessage (methodName, value); }
-		public void SendMessage (string methodName, object value, SendMessageOptions options) { owner.SendMessage (methodName, value, options); }
-		public void SendMessage (string methodName, SendMessageOptions options) { owner.SendMessage (methodName, options); }
 	}
 
 	public class Behaviour : Component
@@ -258,7 +251,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine, null); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
 		public Coroutine StartCoroutine (string methodName, object value) {
@@ -291,11 +283,8 @@ namespace UnityEngine
 		public RequireComponent (Type t, Type t1) { m_Type0 = t; m_Type1 = t1; }
 	}
 	[AttributeUsage (AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage (AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage (AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
 	[AttributeUsage (AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute (string tooltip) { } }
-	[AttributeUsage (AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute (string header) { } }
 	[AttributeUsage (AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 	[AttributeUsage (AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu (string menu) { } }
-	[AttributeUsage (AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string fileName, menuName; }
 }
