@@ -22,7 +22,7 @@ public class CameraSelfDisable : MonoBehaviour
         yield return new WaitForSeconds(3f);
         gameObject.transform.parent = mainCam.transform.parent;
         LeanTween.move(gameObject, mainCam.transform.position, 2f).setEase(LeanTweenType.linear);
-        Quaternion.Lerp(transform.rotation, mainCam.transform.rotation, 2f);
+        transform.rotation = Quaternion.Lerp(transform.rotation, mainCam.transform.rotation, 2f);
         // Outlasts the 2-second move so the glide finishes before switching off.
         yield return new WaitForSeconds(2.5f);
         gameObject.SetActive(false);

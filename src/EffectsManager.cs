@@ -88,9 +88,8 @@ public class EffectsManager : MonoBehaviour {
 				SheetInstance.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, randomAlpha);//changement Alpha
 			}
 			if(LightInstance != null){
-				// This multiplies back to 0-255 and then by MaxLight, so intensity runs from 100
-				// to 200.
-				LightInstance.GetComponent<Light>().intensity = randomAlpha*255*MaxLight;//changement Light
+				// Alpha as a share of MaxAlpha, times MaxLight, so intensity runs from 2 to 4.
+				LightInstance.GetComponent<Light>().intensity = randomAlpha*255/MaxAlpha*MaxLight;//changement Light
 			}
 			time += randomTime;
 			yield return new WaitForSeconds(randomTime);		

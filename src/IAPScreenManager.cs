@@ -109,7 +109,7 @@ public class IAPScreenManager : MonoBehaviour {
     }
 
 	/// <summary>
-	/// From Scene 0 back leaves the IAP view entirely. From 1 or 2 it returns to the buttons and
+	/// From Scene 0 or 2 back leaves the IAP view entirely. From 1 it returns to the buttons and
 	/// resets Scene to 0, so a second press leaves.
 	/// </summary>
 	public void onBACK(){
@@ -121,7 +121,7 @@ public class IAPScreenManager : MonoBehaviour {
 			CashButton.MoveToPostion(0, false, 0.2f);
 		}else if(Scene==2){
 			Scene = 0;
-			MenuScript.isIAPView = true;
+			MenuScript.isIAPView = false;
 			CoinsPanel.MoveToPostion(1, false, 0f);
 			CashPanel.MoveToPostion(1, false, 0f);
 			IAPScreen.MoveToPostion(1, false, 0f);

@@ -285,6 +285,6 @@ public class 	Methods
 		}
 
 		public static LevelData loadAndGetLevelData (int epi, int lvl) {
-			return Resources.Load("Assets/GWLevelFiles/EP"+epi+"LVL"+lvl+".asset") as LevelData;
+			return Resources.Load("GWLevelFiles/EP"+epi+"LVL"+lvl) as LevelData;
 		}
 }

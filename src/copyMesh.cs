@@ -13,9 +13,10 @@ public class CopyMesh : MonoBehaviour {
 	
 	// Update is called once per frame
 	virtual public void Update () {
-		// This runs every frame, so the collider tracks otherMesh's current mesh; otherMesh must be
-		// assigned.
+		// This runs every frame, so the filter and collider track otherMesh's current mesh;
+		// otherMesh must be assigned.
 		thisMesh = otherMesh.mesh;
+		((MeshFilter)GetComponent(typeof(MeshFilter))).mesh = thisMesh;
 		MeshCollider thisCollider = GetComponent<MeshCollider>();
 		thisCollider.sharedMesh = thisMesh;
 	}

@@ -37,6 +37,7 @@ public class EffectsTests : GameTest
 		Engine.Run (5.7f);
 		Assert.False (intro.activeSelf);
 		Assert.Equal (0f, Vector3.Distance (intro.transform.position, cam.transform.position), 2);
+		Assert.Equal (0f, Quaternion.Angle (intro.transform.rotation, cam.transform.rotation), 2);
 	}
 
 	[Fact]
@@ -58,6 +59,11 @@ public class EffectsTests : GameTest
 		Engine.Run (0.1f);
 		Assert.Equal (300f, RenderSettings.fogEndDistance);
 		Assert.Equal (1f, cell.transform.localScale.y);
+		MeshFilter other = Scenes.Add<MeshFilter> ("OtherMesh");
+		other.sharedMesh = new Mesh ();
+		cell.GetComponent<CopyMesh> ().otherMesh = other;
+		Engine.Step ();
+		Assert.Same (other.sharedMesh, cell.GetComponent<MeshFilter> ().sharedMesh);
 	}
 
 	[Fact]

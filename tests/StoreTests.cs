@@ -27,6 +27,9 @@ public class StoreTests : GameTest
 		Engine.Run (1);
 		Assert.False (menu.isIAPView);
 		Assert.Equal (800f, Find ("IAPScreen").transform.localPosition.y, 0.01f);
+		iap.SendMessage ("onDirectCash");
+		iap.SendMessage ("onBACK");
+		Assert.False (menu.isIAPView);
 
 		GameObject inApp = Find ("InAppScreen");
 		Assert.True (Find ("InAppScreen/CoinOffers").activeSelf);

@@ -30,6 +30,7 @@ public static class CameraScene
 		Camera intro = Scenes.Add<Camera> ("IntroCamera");
 		intro.enabled = false;
 		intro.transform.position = new Vector3 (0, 20, -30);
+		intro.transform.rotation = Quaternion.Euler (30, 0, 0);
 		intro.gameObject.AddComponent<CameraSelfDisable> ();
 	}
 }

@@ -6,6 +6,7 @@ namespace GARRITIX
 	/// Serialized fields let the struct be saved by Unity while the properties expose them under
 	/// plain names.
 	/// </summary>
+	[System.Serializable]
 	public struct MeshInstance
 	{
 		[SerializeField]
