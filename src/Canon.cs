@@ -59,7 +59,7 @@ public class Canon : MonoBehaviour
 		BulletTransform = posTransform;
 		if(isFiredByPlayer)
 		{
-			StartCoroutine("Fire",startDelay);
+			StartCoroutine("continuousFire",startDelay);
 
 		}
 		else
@@ -98,8 +98,9 @@ public class Canon : MonoBehaviour
         }
     }
 
-	IEnumerator continuousFire ()
+	IEnumerator continuousFire (float delay)
 	{
+		yield return new WaitForSeconds(delay);
 		for (;;) {
             Fire();
             yield return new WaitForSeconds(rateOfFire);

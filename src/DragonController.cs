@@ -198,8 +198,10 @@ public class DragonController : MonoBehaviour {
 			agent.Stop ();
 			// Runners head for runAwayPos only when the game tutorial flag is set; otherwise they
 			// just stop.
-			if(PreferenceManager.getGameTutorialShowin())
+			if(PreferenceManager.getGameTutorialShowin()) {
 			agent.SetDestination (runAwayPos.position);
+			agent.Resume ();
+			}
 		} else if (!isGrounded && isRunner) {
 			if (isRunningAway) {
 				return;
@@ -213,7 +215,7 @@ public class DragonController : MonoBehaviour {
 			isAttacking = true;
 			NavMeshAgent agent = GetComponent<NavMeshAgent> ();
 			anim.SetTrigger ("GroundGotHit");
-			agent.Stop ();
+			agent.Resume ();
 			Constants.FireDragonAttackStart = true;
 			agent.SetDestination (player.position);
 		} else if (isGrounded && isAttacking && canHit) {
@@ -262,12 +264,14 @@ public class DragonController : MonoBehaviour {
 			isRunningAway = true;
 			NavMeshAgent agent = GetComponent<NavMeshAgent> ();
 			agent.Stop ();
-			if(PreferenceManager.getGameTutorialShowin())
+			if(PreferenceManager.getGameTutorialShowin()) {
 			agent.SetDestination (runAwayPos.position);
+			agent.Resume ();
+			}
 		} else if (isGrounded && !isAttacking) {
 			isAttacking = true;
 			NavMeshAgent agent = GetComponent<NavMeshAgent> ();
-			agent.Stop ();
+			agent.Resume ();
 			agent.SetDestination (player.position);
 		} else if (isGrounded && isAttacking && canHit) {
 			fire.Stop ();
@@ -320,7 +324,7 @@ public class DragonController : MonoBehaviour {
 
 		// Unity's null check also covers an agent destroyed during the wait.
 		if (agent != null) {
-			agent.Stop ();
+			agent.Resume ();
 			agent.SetDestination (player.position);
 		}
 	}
@@ -364,7 +368,7 @@ public class DragonController : MonoBehaviour {
 		yield return new WaitForSeconds (startMoveDelay);
 		while (isGrounded && !isAttacking) {
 			NavMeshAgent agent = GetComponent<NavMeshAgent> ();
-			agent.Stop ();
+			agent.Resume ();
 			// Picks a target 50 to 80 units straight ahead and re-picks it every 10 to 30 s.
 			agent.SetDestination (transform.position + (transform.forward * UnityEngine.Random.Range (50f, 80f)));
 			yield return new WaitForSeconds (Random.Range (10f, 30f));

@@ -44,9 +44,12 @@ public class DragonsContractController : MonoBehaviour {
 			// Integer Random.Range excludes the max, so count runs from minSpawn to prefabs.Length
 			// - 1.
 			int count = Random.Range (dragons [defination].minSpawn, dragons[defination].prefabs.Length);
-			totalSpawned += count;
 			print ("Spawning " + count + " of type " + defination);
 			for (int j = 0; j < count; j++) {
+				// A type rolled again switches on its first prefabs again; only new ones count.
+				if (dragons [defination].prefabs [j].activeSelf)
+					continue;
+				totalSpawned++;
 				dragons [defination].prefabs [j].SetActive (true);
 				totalReward += (int)dragons [defination].value;
 			}

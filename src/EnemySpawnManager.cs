@@ -156,7 +156,8 @@ public class EnemySpawnManager : MonoBehaviour {
 			yield return new WaitForSeconds(spawnTimer);
 		}
 		yield return new WaitForSeconds(levelCompleteOrBossShowDelay);
-		if(OnLevelCompleted != null) OnLevelCompleted();
+		// The last kill has already scheduled showLevelComplete and set gameplayOver.
+		if(OnLevelCompleted != null && !LMC.gameplayOver) OnLevelCompleted();
 	}
 
 	void showLevelComplete(){
@@ -174,7 +175,8 @@ public class EnemySpawnManager : MonoBehaviour {
 			yield return new WaitForSeconds(spawnTimer);
 		}
 		yield return new WaitForSeconds(levelCompleteOrBossShowDelay);
-		if(OnLevelCompleted != null) OnLevelCompleted();
+		// The last kill has already scheduled showLevelComplete and set gameplayOver.
+		if(OnLevelCompleted != null && !LMC.gameplayOver) OnLevelCompleted();
 	}
 
 	IEnumerator PointAtoBpawnRoutine(){

@@ -39,7 +39,7 @@ public class HeliMovement : MonoBehaviour {
 		Vector3 TargetPoint = new Vector3 (EndPoint.position.x,StartPoint.y,EndPoint.position.z);
 		EnemyScript boss = PrisonerScript.GetComponent<EnemyScript>();
 		while(boss && boss.IsAlive && Vector3.Distance(TargetPoint,transform.position) > Threshold){
-			transform.Translate (transform.forward * Speed * Time.deltaTime);			
+			transform.Translate (Vector3.forward * Speed * Time.deltaTime);			
 			yield return null;
 			
 		}
@@ -93,7 +93,7 @@ public class HeliMovement : MonoBehaviour {
 		while (Vector3.Distance (TargetPoint, transform.position) > Threshold) {
 			
 			Debug.Log(Vector3.Distance(TargetPoint,transform.position));
-			transform.Translate (-1 * transform.forward * Speed / 2 * Time.deltaTime);
+			transform.Translate (Vector3.forward * Speed / 2 * Time.deltaTime);
 			yield return null;		
 		}		
 		

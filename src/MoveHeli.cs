@@ -60,7 +60,7 @@ public class MoveHeli : MonoBehaviour
             Vector3 result = new Vector3(mpX, 25, mpZ);
             gameObject.transform.position = result;
             angle += angleStep;
-            rotationAngle = Mathf.Atan2(transform.position.z, transform.position.x) * Mathf.Rad2Deg;
+            rotationAngle = Mathf.Atan2(mpZ - origin.transform.position.z, mpX - origin.transform.position.x) * Mathf.Rad2Deg;
             transform.localEulerAngles = new Vector3(0f, -rotationAngle, 0f);
         }
         //after circle

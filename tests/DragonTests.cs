@@ -36,6 +36,26 @@ public class DragonTests : GameTest
 		Assert.False (Constants.isGameOver);
 		Engine.Run (6);
 		Assert.True (Constants.isGameOver && WinFail ().activeSelf);
+		Assert.InRange (Vector3.Distance (GameObject.Find ("RunnerDragon").transform.position, GameObject.Find ("RunAwayPoint").transform.position), 0, 1);
+	}
+
+	[Fact]
+	public void AContractRollingATypeTwiceCountsItsDragonsOnceAndGroundedOnesWalkOn () {
+		// level 10: two spawn rounds, both of the one type
+		PlayerPrefs.SetInt ("RandomLevelNumber", 10);
+		Scenes.Load ("dragons");
+		Engine.Run (1.5f);
+		Assert.Equal ("(0/5)", GameObject.Find ("DragonCount").GetComponent<TextMesh> ().text);
+		Transform runner = GameObject.Find ("RunnerDragon").transform;
+		Vector3 wandering = runner.position;
+		Engine.Run (0.5f);
+		Assert.NotEqual (wandering, runner.position);
+		GameObject.Find ("Camera").SendMessage ("OnBeginPressed");
+		// hit again while charging: it stops for 0.5 s, then reaches the player and breathes
+		Shoot (0, 0);
+		Shoot (0, 0);
+		Engine.Run (4);
+		Assert.True (Constants.isGameOver);
 	}
 
 	[Fact]

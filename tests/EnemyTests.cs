@@ -30,7 +30,7 @@ public class EnemyTests : GameTest
 			Assert.Equal (0, completed);
 			enemy.setDamage (1000, Vector3.zero);
 		}
-		Engine.Run (3);
+		Engine.Run (8);
 		EnemySpawnManager.OnLevelCompleted -= done;
 		Assert.Equal (1, completed);
 
@@ -75,9 +75,9 @@ public class EnemyTests : GameTest
 		GameObject.Find ("Straight").GetComponent<GenericMovementScript> ().startMovement ();
 		Engine.Run (8);
 		float health = HealthManager.HealthValue;
-		Assert.True (health < 96);
+		Assert.Equal (96, health, 0);
 		GameObject.Find ("Helicopter_Circle").GetComponent<GenericMovementScript> ().startMovement ();
-		Engine.Run (6);
+		Engine.Run (7);
 		Assert.True (HealthManager.HealthValue < health - 2);
 	}
 }

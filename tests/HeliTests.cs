@@ -41,6 +41,20 @@ public class HeliTests : GameTest
 	}
 
 	[Fact]
+	public void AHelicopterFacingItsEndFromAnySideFliesThereAndBack () {
+		Scenes.Load ("heli-boss");
+		Transform heli = Find ("Heli").transform;
+		heli.position = new Vector3 (-50, 60, 0);
+		heli.rotation = Quaternion.Euler (0, 90, 0);
+		Constants.BeginPressed = true;
+		Engine.Run (20);
+		Assert.InRange (Vector3.Distance (heli.position, Find ("HeliEnd").transform.position), 0, 5);
+		heli.GetComponent<HeliMovement> ().HeliFlyBack ();
+		Engine.Run (17);
+		Assert.InRange (Vector3.Distance (heli.position, new Vector3 (-50, 60, 0)), 0, 5);
+	}
+
+	[Fact]
 	public void IntroPlaysOnFirstPlayThenGoesStraightToLoading () {
 		Scenes.Load ("intro");
 		Engine.Run (10.5f);

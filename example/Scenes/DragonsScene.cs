@@ -1,14 +1,13 @@
 // Scene "dragons": the dragon hunt. The contract's one definition holds the inactive dragons (a
 // fire-breathing grounded one ahead, a runner, four flyers up in the sky) and switches on its
 // level's count; the sniper rig is the player's gun; a flock switches its models on one by one.
-// PlayerPrefs hold the contract level and the tutorial flags as the menu leaves them.
+// PlayerPrefs hold the tutorial flags as the menu leaves them; the contract level is the stored one.
 using UnityEngine;
 using UnityEngine.AI;
 
 public static class DragonsScene
 {
 	public static void Build () {
-		PlayerPrefs.SetInt ("RandomLevelNumber", 1);
 		foreach (string t in new[] { "HasBeenThroughGamePlayTutorial", "GameTutorialShown", "StoreTutorialShown", "Level3TutorialShown", "Level5TutorialShown" })
 			PlayerPrefs.SetInt (t, 1);
 		LMC.currentLevelData = ScriptableObject.CreateInstance<LevelData> ();

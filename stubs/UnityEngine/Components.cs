@@ -1,8 +1,8 @@
 // Stand-in for Unity's built-in components and assets: Camera, colliders (world-space bounds),
 // Rigidbody, renderers, meshes, materials, textures, audio (isPlaying lasts the clip's length),
 // Animator and Animation (parameters and the last state played), particles, lights, text,
-// NavMeshAgent (moves toward its destination at speed; a legacy Stop holds until Resume or the next
-// SetDestination) and the UI Text. Reading MeshFilter.mesh
+// NavMeshAgent (moves toward its destination at speed; a legacy Stop holds until Resume, a new
+// destination included) and the UI Text. Reading MeshFilter.mesh
 // first copies the shared mesh, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -304,7 +304,7 @@ namespace UnityEngine.AI
 		public float speed = 3.5f, stoppingDistance, baseOffset, radius = 0.5f, height = 2f;
 		public bool isStopped, updateRotation = true, hasPath;
 		public Vector3 velocity;
-		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; isStopped = false; return true; }
+		public bool SetDestination (Vector3 target) { dest = target; hasPath = true; return true; }
 		public void Stop () { isStopped = true; }
 		public void Resume () { isStopped = false; }
 		void Update () {
