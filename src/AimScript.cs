@@ -33,9 +33,9 @@ public class AimScript : MonoBehaviour {
 			curPos = Input.mousePosition;
 			differenceVect = prevPos - curPos;
 			var euler = transform.eulerAngles;
-			// Mouse x change is added to the pitch and y change to the yaw, in degrees, with roll
+			// Mouse y change is added to the pitch and x change to the yaw, in degrees, with roll
 			// forced to zero.
-			transform.eulerAngles = new Vector3(euler.x + differenceVect.x, euler.y+differenceVect.y, 0);
+			transform.eulerAngles = new Vector3(euler.x + differenceVect.y, euler.y+differenceVect.x, 0);
 		}
 	
 	}

@@ -267,6 +267,7 @@ void setCurrentSceneValue()
         if (Constants.getPlayerCoins() >= 1 && currentPower < 100)
         {
             currentPower = 100;
+            PreferenceManager.setPlayePower(currentPower);
             Constants.decrementPlayerCoins(1);
             updatePowerBar();
             UpdateCoin();

@@ -205,9 +205,9 @@ public class MouseLook : MonoBehaviour
 		rotationY = -transform.localEulerAngles.x;
 		TargetX = rotationX;
 		TargetY = rotationY;
-		totalEnemyCount = Methods.calculateSum(LMC.currentLevelData.enemyCount);
 		if (LMC.currentLevelData != null)
 		{
+			totalEnemyCount = Methods.calculateSum(LMC.currentLevelData.enemyCount);
 			beginScreenObjective.text = LMC.calculateKp(LMC.currentLevelData) + "";
 			d2txt.text = Constants.ResolveTextSize(Constants.Level_Message, 32);
 		}
@@ -434,6 +434,8 @@ public class MouseLook : MonoBehaviour
 			{
 				FindObjectOfType<Sniper3DGameplayTutorialManager>().ForceElimination();
 			}
+			// A scope still coming up would hide the model again.
+			StopCoroutine("OnScopeViewActive");
 			SkinnedMeshRenderer model = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
 			model.enabled = true;
 			Vector3 pos = orignalPosBeforeAnim;
@@ -705,16 +707,16 @@ public class MouseLook : MonoBehaviour
 
 	private void playReloadSound()
 	{
-		// Ranges are checked against the 1-based CurrentGun. A value outside 0–23 plays no sound.
-		if ((CurrentGun >= 0 && CurrentGun <= 3) || (CurrentGun >= 12 && CurrentGun <= 15))
+		// Ranges are checked against the 0-based GunSelected. A value outside 0–23 plays no sound.
+		if ((GunSelected >= 0 && GunSelected <= 3) || (GunSelected >= 12 && GunSelected <= 15))
 		{
 			StartCoroutine("PlayDelayedReloadSound");
 		}
-		else if ((CurrentGun >= 4 && CurrentGun <= 7) || (CurrentGun >= 16 && CurrentGun <= 19))
+		else if ((GunSelected >= 4 && GunSelected <= 7) || (GunSelected >= 16 && GunSelected <= 19))
 		{
 			Methods.playSound(Constants.getAudioFromContainer("AutoReload"));
 		}
-		else if ((CurrentGun >= 8 && CurrentGun <= 11) || (CurrentGun >= 20 && CurrentGun <= 23))
+		else if ((GunSelected >= 8 && GunSelected <= 11) || (GunSelected >= 20 && GunSelected <= 23))
 		{
 			Methods.playSound(Constants.getAudioFromContainer("SniperReload"));
 		}
@@ -1196,8 +1198,8 @@ public class MouseLook : MonoBehaviour
 		dummy.transform.parent = dummy.transform.parent.parent;
 		yield return new WaitForSeconds(1f);
 		dummy.transform.LookAt(enemy.GetComponentInChildren<DummyScript>().transform.position);
-		// This loop stops once the camera's Euler angles come within 3 units of the dummy's.
-		while (Vector3.Distance(KillShotCamera.transform.rotation.eulerAngles, dummy.transform.rotation.eulerAngles) > 3f)
+		// This loop stops once the camera turns within 3 degrees of the dummy.
+		while (Quaternion.Angle(KillShotCamera.transform.rotation, dummy.transform.rotation) > 3f)
 		{
 			dummy.transform.LookAt(enemy.GetComponentInChildren<DummyScript>().transform.position);
 			KillShotCamera.transform.rotation = Quaternion.Lerp(KillShotCamera.transform.rotation, dummy.transform.rotation, Time.deltaTime * 2f);
@@ -1218,7 +1220,7 @@ public class MouseLook : MonoBehaviour
 		es.transform.parent = es.transform.parent.parent;
 		es.transform.LookAt(enemytoLook.transform.position);
 		// The turn also stops if the target object is deactivated.
-		while (Vector3.Distance(transform.rotation.eulerAngles, es.transform.rotation.eulerAngles) > 0.5f && enemytoLook.activeInHierarchy)
+		while (Quaternion.Angle(transform.rotation, es.transform.rotation) > 0.5f && enemytoLook.activeInHierarchy)
 		{
 			transform.rotation = Quaternion.Lerp(transform.rotation, es.transform.rotation, Time.deltaTime * 3f);
 			transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0.44f, transform.localPosition.y, transform.localPosition.z), Time.deltaTime * 3f);

@@ -100,8 +100,8 @@ public class PlayerScript
 	}
 
 	/// <summary>
-	/// isDead makes later setDamage calls return at once, so game over runs at most once through
-	/// that path.
+	/// isDead makes later setDamage and DamageHealth calls return at once, so game over runs at
+	/// most once.
 	/// </summary>
 	void gameoverFunctionality(){
         hitSprite.gameObject.SetActive(false);
@@ -149,6 +149,8 @@ public class PlayerScript
 	/// playerCurrentHealth, not HealthManager.
 	/// </summary>
 	public void DamageHealth(float damage){
+		if (isDead)
+			return;
 		randomizeFactor = UnityEngine.Random.Range(0,3);
 		if (randomizeFactor == 1) {
 			playerCurrentHealth = playerCurrentHealth - damage;
@@ -233,7 +235,7 @@ public class PlayerScript
     {
         if (head_length >= source.Length)
             return source;
-        return source.Substring(head_length);
+        return source.Substring(0, head_length);
     }
 	
 	public void updatePlayerDetails(){
@@ -324,6 +326,7 @@ public class PlayerScript
         {
             StopCoroutine("hitEffectRoutine");
             hitSprite.gameObject.SetActive(false);
+            isHitSpriteAnimating = false;
         }
     }
 

@@ -121,6 +121,10 @@ public class PreferenceManager {
 		return PlayerPrefs.GetFloat("PlayerPower", 100f);
 	}
 
+	public static void setPlayePower (float value) {
+		PlayerPrefs.SetFloat("PlayerPower", value);
+	}
+
 	public static int getAirStrikeLevel () {
 		return PlayerPrefs.GetInt("AirStrikeLevel", 1);
 	}

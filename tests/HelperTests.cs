@@ -31,8 +31,8 @@ public class HelperTests : GameTest
 		Input.MouseMove (650, 380);
 		Engine.Step ();
 		Vector3 euler = Find ("AimCamera").transform.eulerAngles;
-		Assert.Equal (350f, euler.x, 0.01f);
-		Assert.Equal (340f, euler.y, 0.01f);
+		Assert.Equal (340f, euler.x, 0.01f);
+		Assert.Equal (350f, euler.y, 0.01f);
 		Input.SetAxis ("Vertical", 0.5f);
 		Input.SetButton ("Jump", true);
 		Engine.Run (1);

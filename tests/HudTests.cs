@@ -16,6 +16,9 @@ public class HudTests : GameTest
 	[Fact]
 	public void RocketsHitUntilDeathExceptWhileTheShieldIsUp () {
 		HudScript hud = Begin ();
+		// a hit while the flash fades cuts it short; the next hit flashes again
+		for (int i = 0; i < 3; i++) hud.player.setDamage (1);
+		Assert.True (hud.player.hitSprite.gameObject.activeSelf);
 		HealthManager.SetHealthValues (80, 100, 60);
 		GameObject.Find ("Ship").SendMessage ("startFiring");
 		Engine.Run (8.5f);
@@ -32,12 +35,14 @@ public class HudTests : GameTest
 
 	[Fact]
 	public void PowersCostPowerAndCoinsRefillIt () {
+		// power left from an earlier match; a bought refill is stored, so the store's close keeps it
+		PlayerPrefs.SetFloat ("PlayerPower", 99);
 		HudScript hud = Begin ();
 		hud.OnInvulPressed ();
 		hud.OnAirStrikePressed ();
 		hud.OnMinesPressed ();
 		hud.OnMinesPressed ();
-		Assert.Equal (0.01f, hud.PowerBar.transform.localScale.x, 3);
+		Assert.Equal (0f, hud.PowerBar.transform.localScale.x, 3);
 		hud.OnPowerUpBtnPressed ();
 		Assert.Equal (1f, hud.PowerBar.transform.localScale.x);
 		Assert.Equal ("1", hud.txtCoin.text);
@@ -48,6 +53,7 @@ public class HudTests : GameTest
 		hud.showStore ();
 		hud.store.SendMessage ("OnPlayPressed");
 		Assert.True (Time.timeScale == 1 && hud.aim.activeSelf && !hud.store.gameObject.activeSelf);
+		Assert.Equal (1f, hud.PowerBar.transform.localScale.x);
 		hud.onPauseYes ();
 		Engine.Step ();
 		Assert.Equal ("LoadingScene", Application.loadedLevelName);

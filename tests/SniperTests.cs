@@ -38,6 +38,25 @@ public class SniperTests : GameTest
 	}
 
 	[Fact]
+	public void ScopeClosedWhileOpeningStaysClosed () {
+		HudScript hud = Begin ("sniper");
+		GameObject cam = GameObject.Find ("Camera");
+		cam.SendMessage ("ToggleZoom");
+		Engine.Run (0.2f);
+		cam.SendMessage ("ToggleZoom");
+		Engine.Run (0.5f);
+		Assert.True (hud.aim.activeSelf && !hud.zoomScope.activeSelf);
+	}
+
+	[Fact]
+	public void TheRigStartsWithoutLevelData () {
+		Scenes.Load ("sniper");
+		LMC.currentLevelData = null;
+		Engine.Step ();
+		Assert.Equal ("/" + PreferenceManager.getAirGunCapacity (1), GameObject.Find ("Camera").GetComponent<MouseLook> ().gunCapacity.text);
+	}
+
+	[Fact]
 	public void KillingTheCivilianFailsWithItsText () {
 		HudScript hud = Begin ("sniper-civilian");
 		Fire ();
