@@ -199,8 +199,8 @@ public class DragonController : MonoBehaviour {
 			// Runners head for runAwayPos only when the game tutorial flag is set; otherwise they
 			// just stop.
 			if(PreferenceManager.getGameTutorialShowin()) {
-			agent.SetDestination (runAwayPos.position);
-			agent.Resume ();
+				agent.SetDestination (runAwayPos.position);
+				agent.Resume ();
 			}
 		} else if (!isGrounded && isRunner) {
 			if (isRunningAway) {
@@ -265,8 +265,8 @@ public class DragonController : MonoBehaviour {
 			NavMeshAgent agent = GetComponent<NavMeshAgent> ();
 			agent.Stop ();
 			if(PreferenceManager.getGameTutorialShowin()) {
-			agent.SetDestination (runAwayPos.position);
-			agent.Resume ();
+				agent.SetDestination (runAwayPos.position);
+				agent.Resume ();
 			}
 		} else if (isGrounded && !isAttacking) {
 			isAttacking = true;
