@@ -1,4 +1,4 @@
-// Dragon hunt (J11) through the dragons scene, then the flyers' rules: one attacks at a time, and a
+// Dragon hunt through the dragons scene, then the flyers' rules: one attacks at a time, and a
 // hit flyer's breath does not end the game.
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Camera effects, water and weather (J15, J16, J17).
+// Camera effects, water and weather.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Enemy waves, enemy vehicles and air attackers (J8, J9, J10).
+// Enemy waves, enemy vehicles and air attackers.
 using System;
 using System.Linq;
 using UnityEngine;

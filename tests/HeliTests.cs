@@ -1,4 +1,4 @@
-// Helicopters, boss and special enemies (J20); the intro cinematic (J21).
+// Helicopters, boss and special enemies; the intro cinematic.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Animation helpers, controls and scene flow (J24, J25, J26).
+// Animation helpers, controls and scene flow.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,4 +1,4 @@
-// The airstrike and mines powers (J6, J7) through their scenes, launched from the HUD's buttons.
+// The airstrike and mines powers through their scenes, launched from the HUD's buttons.
 using System.Linq;
 using UnityEngine;
 using Xunit;

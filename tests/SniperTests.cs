@@ -1,4 +1,4 @@
-// Sniper mission, mission failure and slow motion (J1, J2, J3) through the sniper scenes.
+// Sniper mission, mission failure and slow motion through the sniper scenes.
 using UnityEngine;
 using Xunit;
 

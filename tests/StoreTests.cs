@@ -1,4 +1,4 @@
-// Store and menu screens (J23).
+// Store and menu screens.
 using UnityEngine;
 using Xunit;
 

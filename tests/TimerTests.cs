@@ -1,4 +1,4 @@
-// Energy, health and generic timers (J12, J13, J14).
+// Energy, health and generic timers.
 using System;
 using UnityEngine;
 using Xunit;

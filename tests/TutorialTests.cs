@@ -1,4 +1,4 @@
-// Gameplay tutorial (J22) through the tutorial scene.
+// Gameplay tutorial through the tutorial scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Ads and analytics, JSON helpers and utilities (J27, J28, J29), then the rules the utilities
+// Ads and analytics, JSON helpers and utilities, then the rules the utilities
 // rest on.
 using System.Linq;
 using GoogleMobileAds.Android;

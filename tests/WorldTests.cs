@@ -1,4 +1,4 @@
-// Traffic and encounters (J18, J19).
+// Traffic and encounters.
 using UnityEngine;
 using UnityEngine.AI;
 using UnitySampleAssets.Vehicles.Aeroplane;

@@ -1,4 +1,4 @@
-// Scene "animation": the animation and effect helpers (J24): a soldier and a menu model with their
+// Scene "animation": the animation and effect helpers: a soldier and a menu model with their
 // animator states, a shining mask and a stretching banner, the gun kicks, an explosion, sprites that
 // fade in and glow, a turning radar, and a target that takes damage under its health bar.
 using UnityEngine;

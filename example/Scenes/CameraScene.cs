@@ -1,4 +1,4 @@
-// Scene "camera": the camera effects (J15): a main camera with CameraFade and CameraMove, a shaking
+// Scene "camera": the camera effects: a main camera with CameraFade and CameraMove, a shaking
 // camera, an object that looks at the main camera, a camera switch with its label, and an intro
 // camera that glides to the main camera after Begin.
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Scene "controls": the controls (J25): a camera turned by mouse drags, a first-person player on
+// Scene "controls": the controls: a camera turned by mouse drags, a first-person player on
 // its character motor, a 2D platformer character, the cursor hider and the FPS counter.
 using UnityEngine;
 using UnitySampleAssets._2D;

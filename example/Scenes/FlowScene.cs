@@ -1,4 +1,4 @@
-// Scene "flow": the scene flow (J26): the splash, the wait scene that moves on to the environment
+// Scene "flow": the scene flow: the splash, the wait scene that moves on to the environment
 // loader, the loader with the environment its additive scene brings (no scene files exist, so the
 // scene holds it), the two managers that outlive loads, and a HUD whose pause-menu "yes" quits.
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Scene "store": the store and menu screens (J23): the IAP screen whose coin and cash buttons and
+// Scene "store": the store and menu screens: the IAP screen whose coin and cash buttons and
 // panels slide between an on-screen (0) and an off-screen (1) position, price labels over the local
 // price list, the in-app screen with its coin and cash panels and balances, the game-mode tabs, two
 // episode buttons, the error screen, the upgrade price tables and the in-match store.

@@ -1,4 +1,4 @@
-// Scene "water": a pool floor that CreateFloor tiles into a grid with two water cells (J16). The
+// Scene "water": a pool floor that CreateFloor tiles into a grid with two water cells. The
 // water prefab is a Water-tagged wave surface that flips from below, copies its mesh into its
 // collider and reports itself to the pool's reflection and water base; the camera (arrow keys
 // up/down) switches fog below the water.

@@ -1,4 +1,4 @@
-// Scene "weather": the EffectsManager's rain and lightning (J17) around a player with its camera,
+// Scene "weather": the EffectsManager's rain and lightning around a player with its camera,
 // the sheet (tk2dSprite) and light prefabs it puts under that camera, and the SoundManager whose
 // THUNDER source plays with each strike.
 using UnityEngine;
