@@ -17,14 +17,13 @@ public class AnimationEvents : MonoBehaviour {
 	
 	}
 	void HitToFace(){
-		// 21 is HITREACTION in ANIMATIONSTATES.Infantry.
-		TargetAnimator.SetInteger("State",21);//hit
+		TargetAnimator.SetInteger("State",(int)ANIMATIONSTATES.Infantry.HITREACTION);//hit
 	}
 	void HitFromFront(){
-		TargetAnimator.SetInteger("State",21);//hit
+		TargetAnimator.SetInteger("State",(int)ANIMATIONSTATES.Infantry.HITREACTION);//hit
 	}
 	void UpperCut(){
-		TargetAnimator.SetInteger("State",21);//hit
+		TargetAnimator.SetInteger("State",(int)ANIMATIONSTATES.Infantry.HITREACTION);//hit
 	}
 	void BeingStrangled(){
 	}
@@ -34,8 +33,7 @@ public class AnimationEvents : MonoBehaviour {
 		enemy.setDamage(1000,enemy.transform.position);
 	}
 	void GoToIdle(){
-		// 1 is IDLE in ANIMATIONSTATES.Infantry.
-		GetComponent<Animator> ().SetInteger ("State", 1);
+		GetComponent<Animator> ().SetInteger ("State", (int)ANIMATIONSTATES.Infantry.IDLE);
 	}
 
 

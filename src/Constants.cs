@@ -8,7 +8,6 @@ using System.Collections.Generic;
 public class Constants {
 
 	public enum AdType {
-		// The begin screen passes 2 directly for a Unity ad.
 		UNITY = 2
 	}
 

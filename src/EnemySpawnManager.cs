@@ -206,8 +206,8 @@ public class EnemySpawnManager : MonoBehaviour {
 	////////// SPAWN LOGIC FOR ENEMIES STARTS HERE ///////////////
 	
 	void spawnEnemySAD( int pEnemyType ){
-		// 404 means nothing to spawn this tick; the interval is still consumed.
-		if( pEnemyType == 404 )
+		// NO_ENEMY means nothing to spawn this tick; the interval is still consumed.
+		if( pEnemyType == LevelManager.NO_ENEMY )
 			return;
 
 		switch (pEnemyType + 1) {  //adding 1 as the enemy type is a zero base index
@@ -248,7 +248,7 @@ public class EnemySpawnManager : MonoBehaviour {
 	}
 
 	void spawnEnemyPAB( int pEnemyType ){
-		if( pEnemyType == 404 )
+		if( pEnemyType == LevelManager.NO_ENEMY )
 			return;
 		
 		// PAB has no squad case, so type -1 spawns nothing here.

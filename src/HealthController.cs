@@ -23,11 +23,11 @@ public class HealthController : MonoBehaviour {
 	{
 		Health = Health - damage;
 		Debug.Log(Health);
-		// Health can go negative, and every call at or below zero repeats the State 41 and
+		// Health can go negative, and every call at or below zero repeats the death state and
 		// collider disable.
 		if (Health <=0)
 		{
-		    anim.SetInteger("State",41);
+		    anim.SetInteger("State",(int)ANIMATIONSTATES.Infantry.DEATH);
 			((SphereCollider)GetComponent(typeof(SphereCollider))).enabled=false;
 		}
 	}

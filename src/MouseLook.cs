@@ -952,7 +952,7 @@ public class MouseLook : MonoBehaviour
 	}
 	private IEnumerator disableBloodSplat()
 	{
-		yield return new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(BLOODSPLAT_DISABLE_TIME);
 		BloodSplat.SetActive(false);
 	}
 	private IEnumerator StopBarrel()
@@ -1237,7 +1237,7 @@ public class MouseLook : MonoBehaviour
 
 	public IEnumerator OnBeginPressed()
 	{
-		SDKManager.GetInstance().AdShowRequest_Unity(2, 3, string.Empty);
+		SDKManager.GetInstance().AdShowRequest_Unity((int)Constants.AdType.UNITY, 3, string.Empty);
 		beginScreen.SetActive(false);
 		// The binocular intro plays only when Selected_Level is 8 or 16, and is skipped while the
 		// promo panel's first begin is pending.

@@ -35,7 +35,7 @@ public class PlayerScript
     Vector3 startLocalPos;
     NavMeshAgent  self;
 	private float hitTweenTime = 0.1f;
-	public float MaxHealth= 100.0f;
+	public float MaxHealth= MAX_HEALTH;
 	private Animator _anim;
     bool isShieldEnabled;
     public tk2dSpriteAnimator BloodSplat;
@@ -296,7 +296,7 @@ public class PlayerScript
     IEnumerator disableShield(){
 		// The shield stays up for the level plus 5 seconds, e.g. level 2 gives 7 s, before the 2 s
 		// shrink starts.
-		yield return new WaitForSeconds(PreferenceManager.getInvisiabilityLevel () + 5);
+		yield return new WaitForSeconds(PreferenceManager.getInvisiabilityLevel () + SHIELD_OFFSET_TIME);
 		isShieldEnabled = false;
 		LeanTween.scale (shield, UnityEngine.Vector3.zero, SHIELD_TWEEN_TIME);
 		StopCoroutine ("spinShield");

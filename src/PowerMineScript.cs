@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class PowerMineScript: MonoBehaviour {
     const int TOTAL_MINES = 15;
-    float MINE_RADIUS = 10f;
+    float MINE_RADIUS = MINE_DEFAULT_RADIUS;
     const float MINE_DEFAULT_RADIUS = 10f;
     const float MINE_POS_STEP = 3f;
     const float BASE_MINE_DAMAGE = 12f;
