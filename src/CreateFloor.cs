@@ -22,7 +22,7 @@ public class CreateFloor : MonoBehaviour {
 			for (int i = 0; i < duplicates.x; i++) {
 				// Each tile is offset by half the grid to centre it. With 5 tiles of width 10, i=0
 				// sits at -20 and i=4 at 20.
-				GameObject duplicate = (GameObject)Instantiate (
+				GameObject duplicate = Instantiate (
 					gameObject, 
 					new Vector3 ((i + 0.5f) * planeSize.x - (duplicates.x * 0.5f * planeSize.x), 0, (j + 0.5f) * planeSize.y - (duplicates.y * 0.5f * planeSize.y)), 
 					Quaternion.identity);
@@ -30,7 +30,7 @@ public class CreateFloor : MonoBehaviour {
 				MonoBehaviour.DestroyImmediate (duplicate.GetComponent<CreateFloor> ());
 				duplicate.transform.parent = transform.parent;
 				if (hasWater[i,j]) {
-					Transform duplicateWater = (Transform)Instantiate (
+					Transform duplicateWater = Instantiate (
 						waterPrefab,
 						duplicate.transform.position, 
 						duplicate.transform.rotation);
@@ -44,28 +44,28 @@ public class CreateFloor : MonoBehaviour {
 					if (j < duplicates.y - 1 && ! hasWater[i,j+1]) {
 						// Walls are cloned before this tile is displaced, so each starts from the
 						// flat mesh.
-						GameObject duplicate2 = (GameObject)Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
 						duplicate2.transform.Rotate (-90, 0, 0);
 						duplicate2.transform.position += new Vector3 (0, planeSize.x * 0.5f, planeSize.x * 0.5f);
 						DisplaceVertices (duplicate2);
 						duplicate2.transform.parent = transform.parent;
 					}
 					if (j > 0 && ! hasWater[i,j-1]) {
-						GameObject duplicate2 = (GameObject)Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
 						duplicate2.transform.Rotate (90, 0, 0);
 						duplicate2.transform.position += new Vector3 (0, planeSize.x * 0.5f, -planeSize.x * 0.5f);
 						DisplaceVertices (duplicate2);
 						duplicate2.transform.parent = transform.parent;
 					}
 					if (i > 0 && ! hasWater[i-1,j]) {
-						GameObject duplicate2 = (GameObject)Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
 						duplicate2.transform.Rotate (90, 90, 0);
 						duplicate2.transform.position += new Vector3 (-planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
 						DisplaceVertices (duplicate2);
 						duplicate2.transform.parent = transform.parent;
 					}
 					if (i < duplicates.x - 1 && ! hasWater[i+1,j]) {
-						GameObject duplicate2 = (GameObject)Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
 						duplicate2.transform.Rotate (90, -90, 0);
 						duplicate2.transform.position += new Vector3 (planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
 						DisplaceVertices (duplicate2);

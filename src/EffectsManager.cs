@@ -41,11 +41,11 @@ public class EffectsManager : MonoBehaviour {
 		Player = GameObject.FindGameObjectWithTag("Player"); //on récupère le joueur
 		if(Player != null){
 			PlayerCamera = Player.GetComponentInChildren<Camera>().gameObject; //récupère la camera du joueur
-			SheetInstance = (GameObject)GameObject.Instantiate(SheetReference, PlayerCamera.transform.position, PlayerCamera.transform.rotation); //Première instanciation du prefab
+			SheetInstance = GameObject.Instantiate(SheetReference, PlayerCamera.transform.position, PlayerCamera.transform.rotation); //Première instanciation du prefab
 			SheetInstance.transform.parent = PlayerCamera.transform; //rattachement a la camera
 			// The sheet sits 2 units in front of the camera, past the near plane.
 			SheetInstance.transform.Translate(Vector3.forward*2, Space.Self); //pour èviter les clipping
-			LightInstance = (GameObject)GameObject.Instantiate(LightReference, PlayerCamera.transform.position, PlayerCamera.transform.rotation); //Première instanciation du prefab
+			LightInstance = GameObject.Instantiate(LightReference, PlayerCamera.transform.position, PlayerCamera.transform.rotation); //Première instanciation du prefab
 			LightInstance.transform.parent = PlayerCamera.transform; //rattachement a la camera
 			SheetInstance.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0); //rend le sheet invisible
 			LightInstance.GetComponent<Light>().intensity = 0; //même chose avec la light

@@ -94,7 +94,7 @@ public class HealthManager : MonoBehaviour
 	
 		if (secondsPlayed >=maxSecToRefillHealth)
 		{
-			secondsPlayed = (float)maxSecToRefillHealth;
+			secondsPlayed = maxSecToRefillHealth;
 			if(waitingForSync)
 			{
 				if(isReady)

@@ -622,7 +622,7 @@ public class MouseLook : MonoBehaviour
 		float rate = getAirgunRate(CurrentGun);
 		if (rate < 90)
 		{
-			FIRE_RATE = (float)(1.0f - (float)(rate * 0.01));
+			FIRE_RATE = 1.0f - (float)(rate * 0.01);
 		}
 		else
 		{
@@ -670,7 +670,7 @@ public class MouseLook : MonoBehaviour
 			{
 				yield return 1;
 			}
-			yield return new WaitForSeconds(AirGunReloadtime / (float)5);
+			yield return new WaitForSeconds(AirGunReloadtime / 5f);
 		}
 	}
 

@@ -27,7 +27,7 @@ public class PoolingSystem : MonoBehaviour {
 				Debug.LogWarning ("PoolingSystem: no prefab named " + itemName);
 				return null;
 			}
-			obj = (GameObject)Instantiate (prefab);
+			obj = Instantiate (prefab);
 			obj.name = itemName;
 			list.Add (obj);
 			keys[obj] = itemName;
