@@ -21,9 +21,7 @@ public class 	Methods
 		{
 				// The maximum is exclusive: (5, 8) returns 5, 6 or 7, and equal bounds return
 				// pMin.
-				int number = pMax-pMin;
-				int rand = UnityEngine.Random.Range(0, number);
-				return pMin + rand;
+				return pMin + UnityEngine.Random.Range(0, pMax-pMin);
 		}
 		
 		public static float getPercentage(float min, float max, float current)
@@ -246,12 +244,11 @@ public class 	Methods
 			// abc, then sorted by length.
 			for (int i = 1; i < val.Length; i++) {
 				con.Add (val[i - 1].ToString());
-				List<string> arr2 = new List<string> ();
+				List<string> extended = new List<string> ();
 				for (int j = 0; j < con.Count; j++) {
-					string val1 = con [j] + val[i];
-					arr2.Add (val1);
+					extended.Add (con [j] + val[i]);
 				}
-        		con.AddRange(arr2);
+        		con.AddRange(extended);
 			}
 			con.Add(val[val.Length - 1].ToString());
 			return SelectionSort(con);

@@ -248,8 +248,7 @@ public class MouseLook : MonoBehaviour
 		float CurrentZoomValue = PreferenceManager.getAirGunZoom(Gun);
 		// Expects a positive zoom value. Zoom 4 gives minFOV 40 / 4 = 10; values below 1 push
 		// minFOV above the 40° maximum.
-		float CurrentMinFOV = HighestFOV * (1.0f / CurrentZoomValue);
-		minFOV = CurrentMinFOV;
+		minFOV = HighestFOV * (1.0f / CurrentZoomValue);
 		maxFOV = HighestFOV;
 	}
 
@@ -438,8 +437,7 @@ public class MouseLook : MonoBehaviour
 			StopCoroutine("OnScopeViewActive");
 			SkinnedMeshRenderer model = _SniperAnimator.GetComponentInChildren<SkinnedMeshRenderer>();
 			model.enabled = true;
-			Vector3 pos = orignalPosBeforeAnim;
-			Guns.transform.localPosition = pos;
+			Guns.transform.localPosition = orignalPosBeforeAnim;
 			currentSensitivity = noZoomSensitivity;
 			isZoomed = false;
 			GetComponent<Camera>().fieldOfView = defaultFOV;
@@ -1015,8 +1013,7 @@ public class MouseLook : MonoBehaviour
             // Only pitch is clamped; yaw turns freely.
             rotationY = Constants.ClampAngle(rotationY, minimumY, maximumY);
             // Pitch is negated back, because rotationY stores −localEulerAngles.x.
-            Vector3 _lookAt = new Vector3(-rotationY, rotationX, 0);
-            transform.localEulerAngles = _lookAt;
+            transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
         }
 	}
 

@@ -57,8 +57,7 @@ public class MoveHeli : MonoBehaviour
             // Circle of radius 65 around origin, held at height 25.
             mpX = origin.transform.position.x + 65 * Mathf.Cos(rad);
             mpZ = origin.transform.position.z + 65 * Mathf.Sin(rad);
-            Vector3 result = new Vector3(mpX, 25, mpZ);
-            gameObject.transform.position = result;
+            gameObject.transform.position = new Vector3(mpX, 25, mpZ);
             angle += angleStep;
             rotationAngle = Mathf.Atan2(mpZ - origin.transform.position.z, mpX - origin.transform.position.x) * Mathf.Rad2Deg;
             transform.localEulerAngles = new Vector3(0f, -rotationAngle, 0f);

@@ -65,23 +65,21 @@ public class PoolHandler : MonoBehaviour {
 
     public void spawnShell(Vector3 pos)
     {
-        DestroyBullet bs = ObjectPool.Spawn(bulletPrefab, pos);
-        bs.playAnim();
+        ObjectPool.Spawn(bulletPrefab, pos).playAnim();
     }
 
     public void spawnFireEffect(Vector3 pos, Vector3 angle,int matId)
     {
-        FireEffectParticleScript bs = ObjectPool.Spawn(fireEffectPrefab, pos);
-        bs.fire(angle,matId);
+        ObjectPool.Spawn(fireEffectPrefab, pos).fire(angle,matId);
     }
 
     public void ShowBulletHit(Vector3 pos)
     {
-        BulletHit bullet = ObjectPool.Spawn(bulletHit, pos);
+        ObjectPool.Spawn(bulletHit, pos);
     }
 
     public void ShowBulletExplosion(Vector3 pos)
     {
-        BulletExplosion bulletEx = ObjectPool.Spawn(bulletExplode, pos);
+        ObjectPool.Spawn(bulletExplode, pos);
     }
 }

@@ -12,8 +12,7 @@ public class Sniper3DAutoDieScript : MonoBehaviour
 		}
 		
 		// Needs an EnemyScript on the same object; the countdown only begins after Begin.
-		EnemyScript e = GetComponent<EnemyScript>();
-		e.DieAfter(DieAfterSeconds);		
+		GetComponent<EnemyScript>().DieAfter(DieAfterSeconds);		
 	}
 
 	void Update()

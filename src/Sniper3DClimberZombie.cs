@@ -71,8 +71,7 @@ public class Sniper3DClimberZombie: MonoBehaviour
 				if( es != null && es.IsAlive) {
 					es.setDamage( 1000, e.target.transform.position);
 				}
-				EnemyScript thisEnemy = GetComponent<EnemyScript>();
-				thisEnemy.OnStaticTargetReachedLocal();
+				GetComponent<EnemyScript>().OnStaticTargetReachedLocal();
 				break;
 			}
 			yield return null;

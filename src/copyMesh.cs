@@ -17,8 +17,7 @@ public class CopyMesh : MonoBehaviour {
 		// otherMesh must be assigned.
 		thisMesh = otherMesh.mesh;
 		((MeshFilter)GetComponent(typeof(MeshFilter))).mesh = thisMesh;
-		MeshCollider thisCollider = GetComponent<MeshCollider>();
-		thisCollider.sharedMesh = thisMesh;
+		GetComponent<MeshCollider>().sharedMesh = thisMesh;
 	}
 
 	virtual public void Main () {
