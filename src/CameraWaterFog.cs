@@ -32,21 +32,21 @@ public class CameraWaterFog : MonoBehaviour {
 		underwater = false;
 		Ray ray = new Ray();
 		RaycastHit hit = new RaycastHit();
-		foreach (GameObject touch in waterObjects) {
+		foreach (GameObject waterObject in waterObjects) {
 			// Only x/z bounds are tested here; height is decided by the upward ray below.
-			if(this.transform.position.x < touch.GetComponent<Collider>().bounds.max.x){//is inside x max
+			if(this.transform.position.x < waterObject.GetComponent<Collider>().bounds.max.x){//is inside x max
 
-				if(this.transform.position.x > touch.GetComponent<Collider>().bounds.min.x)//is inside x min
+				if(this.transform.position.x > waterObject.GetComponent<Collider>().bounds.min.x)//is inside x min
 				{
-					if(this.transform.position.z < touch.GetComponent<Collider>().bounds.max.z)//is inside z max
+					if(this.transform.position.z < waterObject.GetComponent<Collider>().bounds.max.z)//is inside z max
 					{
-						if(this.transform.position.z > touch.GetComponent<Collider>().bounds.min.z)//is inside z min
+						if(this.transform.position.z > waterObject.GetComponent<Collider>().bounds.min.z)//is inside z min
 						{
 							//fire a ray upwards from the camera; hitting the water means it is underwater
 							ray  = new Ray(this.transform.position, Vector3.up);
 							// Collider.Raycast tests this water collider alone and hits only if it
 							// lies above the camera.
-							if(touch.GetComponent<Collider>().Raycast(ray, out hit, Mathf.Infinity) == true){
+							if(waterObject.GetComponent<Collider>().Raycast(ray, out hit, Mathf.Infinity) == true){
 
 								underwater = true;
 								// Set on every underwater frame, so underwater settings are

@@ -44,32 +44,32 @@ public class CreateFloor : MonoBehaviour {
 					if (j < duplicates.y - 1 && ! hasWater[i,j+1]) {
 						// Walls are cloned before this tile is displaced, so each starts from the
 						// flat mesh.
-						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
-						duplicate2.transform.Rotate (-90, 0, 0);
-						duplicate2.transform.position += new Vector3 (0, planeSize.x * 0.5f, planeSize.x * 0.5f);
-						DisplaceVertices (duplicate2);
-						duplicate2.transform.parent = transform.parent;
+						GameObject wall = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						wall.transform.Rotate (-90, 0, 0);
+						wall.transform.position += new Vector3 (0, planeSize.x * 0.5f, planeSize.x * 0.5f);
+						DisplaceVertices (wall);
+						wall.transform.parent = transform.parent;
 					}
 					if (j > 0 && ! hasWater[i,j-1]) {
-						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
-						duplicate2.transform.Rotate (90, 0, 0);
-						duplicate2.transform.position += new Vector3 (0, planeSize.x * 0.5f, -planeSize.x * 0.5f);
-						DisplaceVertices (duplicate2);
-						duplicate2.transform.parent = transform.parent;
+						GameObject wall = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						wall.transform.Rotate (90, 0, 0);
+						wall.transform.position += new Vector3 (0, planeSize.x * 0.5f, -planeSize.x * 0.5f);
+						DisplaceVertices (wall);
+						wall.transform.parent = transform.parent;
 					}
 					if (i > 0 && ! hasWater[i-1,j]) {
-						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
-						duplicate2.transform.Rotate (90, 90, 0);
-						duplicate2.transform.position += new Vector3 (-planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
-						DisplaceVertices (duplicate2);
-						duplicate2.transform.parent = transform.parent;
+						GameObject wall = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						wall.transform.Rotate (90, 90, 0);
+						wall.transform.position += new Vector3 (-planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
+						DisplaceVertices (wall);
+						wall.transform.parent = transform.parent;
 					}
 					if (i < duplicates.x - 1 && ! hasWater[i+1,j]) {
-						GameObject duplicate2 = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
-						duplicate2.transform.Rotate (90, -90, 0);
-						duplicate2.transform.position += new Vector3 (planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
-						DisplaceVertices (duplicate2);
-						duplicate2.transform.parent = transform.parent;
+						GameObject wall = Instantiate (duplicate, duplicate.transform.position, duplicate.transform.rotation);
+						wall.transform.Rotate (90, -90, 0);
+						wall.transform.position += new Vector3 (planeSize.x * 0.5f, planeSize.x * 0.5f, 0);
+						DisplaceVertices (wall);
+						wall.transform.parent = transform.parent;
 					}
 				}
 				DisplaceVertices (duplicate);

@@ -31,15 +31,15 @@ public class EnableBoss : MonoBehaviour
 
 	void OnEnable()
 	{
-		MouseLook.PlayerFire += EnableGO;
+		MouseLook.PlayerFire += PanicBoss;
 	}
 
 	void OnDisable()
 	{
-		MouseLook.PlayerFire -= EnableGO;
+		MouseLook.PlayerFire -= PanicBoss;
 	}
 
-	void EnableGO()
+	void PanicBoss()
 	{
 		Boss.GetComponent<BossBehaviour>().panic = true;
 	}

@@ -12,8 +12,8 @@ public class EnemyCommandoScript : EnemyScript {
 		onSpawn (pData, null);
 	}
 
-	public void onRocketSpawnPAB (EnemyDO pData, Transform et) {
-		onSpawn (pData, et);
+	public void onRocketSpawnPAB (EnemyDO pData, Transform pExit) {
+		onSpawn (pData, pExit);
 	}
 
 	public override void OnGunFired () {

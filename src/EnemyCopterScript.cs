@@ -39,8 +39,8 @@ public class EnemyCopterScript : EnemyScript {
 		particles.emit = false;
 	}
 	
-	public void onCopterSpawnPAB(EnemyDO pData, Transform et){
-		onSpawn(pData, et);
+	public void onCopterSpawnPAB(EnemyDO pData, Transform pExit){
+		onSpawn(pData, pExit);
 		particles.emit = false;
 	}
 }

@@ -12,8 +12,8 @@ public class EnemyHUMVScript : EnemyScript {
 		particles.emit = false;
 	}
 
-	public void onHUMVSpawnPAB (EnemyDO pData, Transform et) {
-		onSpawn (pData, et);
+	public void onHUMVSpawnPAB (EnemyDO pData, Transform pExit) {
+		onSpawn (pData, pExit);
 		particles.emit = false;
 	}
 

@@ -11,8 +11,8 @@ public class EnemySoldierScript : EnemyScript {
 		onSpawn (pData, null);
 	}
 
-	public void onSoldierSpawnPAB (EnemyDO pData, Transform et) {
-		onSpawn (pData, et);
+	public void onSoldierSpawnPAB (EnemyDO pData, Transform pExit) {
+		onSpawn (pData, pExit);
 	}
 
 	public void playStepSound () {

@@ -88,7 +88,7 @@ public class EnemySpawnManager : MonoBehaviour {
 	/// showLevelComplete scheduled only once.
 	/// </summary>
 	void enemyKilled(){ //to show win after all the enemies are killed call showLevelComplete after a delay
-		int a = getLevelManager().getTotalEnemies() - LMC.g_enemyUnitsRemaining;
+		int enemiesKilled = getLevelManager().getTotalEnemies() - LMC.g_enemyUnitsRemaining;
 		if( !LMC.gameplayOver && LMC.g_enemyUnitsRemaining <= 0 ){
 			// Invoked by name, so renaming showLevelComplete breaks this without a compile error.
 			Invoke("showLevelComplete",levelCompleteOrBossShowDelay);
@@ -229,8 +229,8 @@ public class EnemySpawnManager : MonoBehaviour {
 				simpleSoldier.onSoldierSpawnSAD( sadLvlManager.getEnemyData( 0 ) );
 				break;
 			case 2:
-				EnemyCommandoScript c = commandoPrefab.Spawn( getSoldierStartFixedSpawnPoint() );
-				c.onRocketSpawnSAD( sadLvlManager.getEnemyData( 1 ));
+				EnemyCommandoScript commando = commandoPrefab.Spawn( getSoldierStartFixedSpawnPoint() );
+				commando.onRocketSpawnSAD( sadLvlManager.getEnemyData( 1 ));
 				break;
 			case 3:
 				EnemyHUMVScript humv = humVPrefab.Spawn( getTankStartFixedSpawnPoint());
@@ -259,8 +259,8 @@ public class EnemySpawnManager : MonoBehaviour {
 				simpleSoldier.onSoldierSpawnPAB( sadLvlManager.getEnemyData( 0 ), getSoldierExitFixedSpawnPoint() );
 				break;
 			case 2:
-				EnemyCommandoScript c = commandoPrefab.Spawn( getSoldierStartFixedSpawnPoint() );
-				c.onRocketSpawnPAB( sadLvlManager.getEnemyData( 1 ), getSoldierExitFixedSpawnPoint() );
+				EnemyCommandoScript commando = commandoPrefab.Spawn( getSoldierStartFixedSpawnPoint() );
+				commando.onRocketSpawnPAB( sadLvlManager.getEnemyData( 1 ), getSoldierExitFixedSpawnPoint() );
 				break;
 			case 3:
 				EnemyHUMVScript humv = humVPrefab.Spawn( getTankStartFixedSpawnPoint());
@@ -342,34 +342,34 @@ public class EnemySpawnManager : MonoBehaviour {
 		foreach ( Transform child in SADlevelPositionData[lvlPos].SoldierSpawnPointParent.transform )
 			soldierStartSpawnPointList.Add(child.gameObject);
 		tankStartSpawnPointList = new List<GameObject>();
-		foreach ( Transform child2 in SADlevelPositionData[lvlPos].TankSpawnPointParent.transform )
-			tankStartSpawnPointList.Add(child2.gameObject);
+		foreach ( Transform child in SADlevelPositionData[lvlPos].TankSpawnPointParent.transform )
+			tankStartSpawnPointList.Add(child.gameObject);
 		copterStartSpawnPointList = new List<GameObject>();
-		foreach ( Transform child3 in SADlevelPositionData[lvlPos].CopterSpawnPointParent.transform )
-			copterStartSpawnPointList.Add(child3.gameObject);
+		foreach ( Transform child in SADlevelPositionData[lvlPos].CopterSpawnPointParent.transform )
+			copterStartSpawnPointList.Add(child.gameObject);
 	}
 
 	void PABSavePoint(int lvlPos){
 		soldierStartSpawnPointList = new List<GameObject>();
 		soldierExitSpawnPointList = new List<GameObject>();
 		// Each parent needs children named exactly "Start" and "Exit", or .gameObject throws.
-		GameObject soldierStartParent = PABlevelPositionData[lvlPos].SoldierSpawnPointParent.transform.Find("Start").gameObject;
-		GameObject soldierExitParent = PABlevelPositionData[lvlPos].SoldierSpawnPointParent.transform.Find("Exit").gameObject;
-		saveStartAndExitPoints (soldierStartParent, soldierExitParent, soldierStartSpawnPointList, soldierExitSpawnPointList);
+		GameObject startParent = PABlevelPositionData[lvlPos].SoldierSpawnPointParent.transform.Find("Start").gameObject;
+		GameObject exitParent = PABlevelPositionData[lvlPos].SoldierSpawnPointParent.transform.Find("Exit").gameObject;
+		saveStartAndExitPoints (startParent, exitParent, soldierStartSpawnPointList, soldierExitSpawnPointList);
 
 		//do the same for tank
 		tankStartSpawnPointList = new List<GameObject>();
 		tankExitSpawnPointList = new List<GameObject>();
-		soldierStartParent = PABlevelPositionData[lvlPos].TankSpawnPointParent.transform.Find("Start").gameObject;
-		soldierExitParent = PABlevelPositionData[lvlPos].TankSpawnPointParent.transform.Find("Exit").gameObject;
-		saveStartAndExitPoints (soldierStartParent, soldierExitParent, tankStartSpawnPointList, tankExitSpawnPointList);
+		startParent = PABlevelPositionData[lvlPos].TankSpawnPointParent.transform.Find("Start").gameObject;
+		exitParent = PABlevelPositionData[lvlPos].TankSpawnPointParent.transform.Find("Exit").gameObject;
+		saveStartAndExitPoints (startParent, exitParent, tankStartSpawnPointList, tankExitSpawnPointList);
 
 		//do the same for copter
 		copterStartSpawnPointList = new List<GameObject>();
 		copterExitSpawnPointList = new List<GameObject>();
-		soldierStartParent = PABlevelPositionData[lvlPos].CopterSpawnPointParent.transform.Find("Start").gameObject;
-		soldierExitParent = PABlevelPositionData[lvlPos].CopterSpawnPointParent.transform.Find("Exit").gameObject;
-		saveStartAndExitPoints (soldierStartParent, soldierExitParent, copterStartSpawnPointList, copterExitSpawnPointList);
+		startParent = PABlevelPositionData[lvlPos].CopterSpawnPointParent.transform.Find("Start").gameObject;
+		exitParent = PABlevelPositionData[lvlPos].CopterSpawnPointParent.transform.Find("Exit").gameObject;
+		saveStartAndExitPoints (startParent, exitParent, copterStartSpawnPointList, copterExitSpawnPointList);
 	}
 
 	/// <summary>

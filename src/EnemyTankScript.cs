@@ -19,9 +19,9 @@ public class EnemyTankScript : EnemyScript
 		onSpawn (pData, null);
 		particles.emit = false;
 	}
-	public void onTankSpawnPAB (EnemyDO pData, Transform et)
+	public void onTankSpawnPAB (EnemyDO pData, Transform pExit)
 	{
-		onSpawn (pData, et);
+		onSpawn (pData, pExit);
 		particles.emit = false;
 	}
 	public override void OnGunFired ()

@@ -148,9 +148,9 @@ public class EnergyManager : MonoBehaviour {
 		get{
 			// Fractional part of the units is the progress into the current unit; the result is
 			// the seconds left until it fills.
-			float divResult = energyValue*EnergyValueMax;
-			divResult -= (int)divResult;
-			return (instance.maxSecToRefillEnergy / EnergyValueMax)*(1-divResult);
+			float unitProgress = energyValue*EnergyValueMax;
+			unitProgress -= (int)unitProgress;
+			return (instance.maxSecToRefillEnergy / EnergyValueMax)*(1-unitProgress);
 		}
 	}
 

@@ -16,19 +16,19 @@ public class FPSInputController : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		Vector3 vector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
-		if (vector != Vector3.zero)
+		Vector3 directionVector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
+		if (directionVector != Vector3.zero)
 		{
 			// Normalize the input, then scale it by its squared length capped at 1. A half-pushed
 			// stick (0.5) gives 0.25.
-			float num = vector.magnitude;
-			vector /= num;
-			num = Mathf.Min(1f, num);
-			num *= num;
-			vector *= num;
+			float directionLength = directionVector.magnitude;
+			directionVector /= directionLength;
+			directionLength = Mathf.Min(1f, directionLength);
+			directionLength *= directionLength;
+			directionVector *= directionLength;
 		}
 		// Rotate into the character's facing so that forward follows where it looks.
-		this.motor.inputMoveDirection = base.transform.rotation * vector;
+		this.motor.inputMoveDirection = base.transform.rotation * directionVector;
 		this.motor.inputJump = Input.GetButton("Jump");
 	}
 

@@ -12,12 +12,12 @@ public class GameModes : MonoBehaviour {
 	public GameObject CampaignDown;
 	public GameObject SurvivalDown;
 	 
-	private int Modes;
+	private int modeCount;
 	// Use this for initialization
 	void Start () {
 		// Mode count comes from the unlocked panels, so the locked panels array must be at least
 		// as long; called before Start, the loops do nothing.
-		Modes = ModesUnlockedPanels.Length;
+		modeCount = ModesUnlockedPanels.Length;
 	}
 	
 	// Update is called once per frame
@@ -30,7 +30,7 @@ public class GameModes : MonoBehaviour {
 	/// chosen mode's locked panel keeps its current state.
 	/// </summary>
 	public void OnTraining(){
-		for (int i=0; i < Modes; i++) {		
+		for (int i=0; i < modeCount; i++) {		
 			if(i != 0){
 				ModesUnlockedPanels[i].SetActive(false);
 				ModesLockedPanels[i].SetActive(false);
@@ -44,7 +44,7 @@ public class GameModes : MonoBehaviour {
 		TrainingDown.SetActive (true);
 	}
 	public void OnCampaign(){
-		for (int i=0; i < Modes; i++) {		
+		for (int i=0; i < modeCount; i++) {		
 			if(i != 1){
 				ModesUnlockedPanels[i].SetActive(false);
 				ModesLockedPanels[i].SetActive(false);
@@ -57,7 +57,7 @@ public class GameModes : MonoBehaviour {
 		TrainingDown.SetActive (false);
 	}
 	public void OnSurvival(){
-		for (int i=0; i < Modes; i++) {		
+		for (int i=0; i < modeCount; i++) {		
 			if(i != 2){
 				ModesUnlockedPanels[i].SetActive(false);
 				ModesLockedPanels[i].SetActive(false);

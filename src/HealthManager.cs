@@ -119,13 +119,13 @@ public class HealthManager : MonoBehaviour
 	}
 	
 	
-	private void SetHealthLocal (float curE,float maxE,float timeToFillOne)
+	private void SetHealthLocal (float curH,float maxH,float timeToFillOne)
 	{
 		// timeToFillOne is seconds per health point, e.g. 40, 100, 60 gives 2400 of 6000 s, or
 		// 0.4.
-		secondsPlayed=curE*timeToFillOne;
-		maxHealth = maxE;
-		maxSecToRefillHealth = maxE*timeToFillOne;
+		secondsPlayed=curH*timeToFillOne;
+		maxHealth = maxH;
+		maxSecToRefillHealth = maxH*timeToFillOne;
 		healthValue = secondsPlayed/maxSecToRefillHealth;
 		isReady = true;
 		if(healthValue>=0.99f)
@@ -133,9 +133,9 @@ public class HealthManager : MonoBehaviour
 			waitingForSync=false;
 		}
 	}
-	private void SetHealthLocal (float curE)
+	private void SetHealthLocal (float curH)
 	{
-		secondsPlayed=curE*((maxSecToRefillHealth/maxHealth));
+		secondsPlayed=curH*((maxSecToRefillHealth/maxHealth));
 		healthValue = secondsPlayed/maxSecToRefillHealth;
 		isReady = true;
 		if(healthValue>=0.99f)

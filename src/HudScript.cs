@@ -66,7 +66,7 @@ public class HudScript : MonoBehaviour
     public TextMesh SoundText;
     public Transform BreatherBar;
     private MouseLook mouseLook;
-    private bool SloMo = true;
+    private bool isSloMoAllowed = true;
 
     public void RecoilScope()
     {
@@ -112,10 +112,10 @@ public class HudScript : MonoBehaviour
 
 void OnSloMoPressed()
 {
-    // An ad is requested on every press. Slow motion itself only starts while SloMo is true, which
-    // stays false from BlockSloMo until AllowSloMo.
+    // An ad is requested on every press. Slow motion itself only starts while isSloMoAllowed is
+    // true, which stays false from BlockSloMo until AllowSloMo.
     SDKManager.GetInstance().AdShowRequest_Unity((int)Constants.AdType.UNITY, (int)Constants.AdRefferalType.PAUSEMENU, string.Empty);
-    if (SloMo)
+    if (isSloMoAllowed)
     {
         // mouseLook is assigned at the end of Start, so this relies on Start having finished.
         mouseLook.StartSloMo();
@@ -128,12 +128,12 @@ void OnSloMoPressed()
 
 public void BlockSloMo()
 {
-    SloMo = false;
+    isSloMoAllowed = false;
 }
 
 public void AllowSloMo()
 {
-    SloMo = true;
+    isSloMoAllowed = true;
 }
 
 public void ShowMissionDetailDialog(bool flag)
@@ -310,15 +310,15 @@ void setCurrentSceneValue()
 		int currentKills = Constants.getLevelKP();
 		txtEnemyCount.text = currentKills + "/" + totalEnemies;
 		// This is float division, so a total of 0 gives infinity or NaN rather than throwing.
-		float barZ = (float)currentKills / (float)totalEnemies;
+		float killedFraction = (float)currentKills / (float)totalEnemies;
         // A total above 1000 is treated as endless: the bar is emptied and the text reads
         // "/Infinity".
         if(totalEnemies > 1000)
         {
-            barZ = 0;
+            killedFraction = 0;
             txtEnemyCount.text =  currentKills + "/Infinity";
         }
-		enemiesKilledBar.transform.localScale = new Vector3(barZ,1,1);
+		enemiesKilledBar.transform.localScale = new Vector3(killedFraction,1,1);
 	}
 	
 	void UpdateCoin(){

@@ -37,8 +37,8 @@ public class InAppScreenHandler : MonoBehaviour {
 	void OnDisable(){
 	}
 
-	void updateCash(int c){
-		print ("Coins bought" + c);	
+	void updateCash(int coins){
+		print ("Coins bought" + coins);	
 		reloadCash();
 	}
 

@@ -35,8 +35,8 @@ public class 	Methods
 	    {
 	        // Geometric step between min and max: with min 1, max 16, step 4, each step multiplies
 	        // by 0.5 so current 2 gives 0.25.
-	        float isqr = Mathf.Pow(min / max, 1 / step);
-	        return min * Mathf.Pow(isqr, current);
+	        float stepRatio = Mathf.Pow(min / max, 1 / step);
+	        return min * Mathf.Pow(stepRatio, current);
 	    }
 
 		public static void Shuffle(List< GameObject > list)  
@@ -266,9 +266,9 @@ public class 	Methods
 					}
 				}
 				
-				string smallerNumber = array [index];
+				string shortest = array [index];
 				array [index] = array [i];
-				array [i] = smallerNumber;
+				array [i] = shortest;
 			}
 			return array;
 		}

@@ -33,9 +33,9 @@ public class MouseLook : MonoBehaviour
 	private int mGrenadeLauncherTotalDelay;
 	private FingerGestures.SwipeDirection direction;
     private float rotationX;
-	private float tempX;
-	private float tempY;
-	private Animator Left;
+	private float dragStepX;
+	private float dragStepY;
+	private Animator gunAnimator;
 	private Animator Right;
 	public GameObject[] GunsSection;
 	public Animator[] GunsAnimators;
@@ -223,7 +223,7 @@ public class MouseLook : MonoBehaviour
 		{
 			GetComponent<Rigidbody>().freezeRotation = true;
 		}
-		Left = GunsAnimators[0];
+		gunAnimator = GunsAnimators[0];
 		AirGunCapacity = PreferenceManager.getAirGunCapacity(CurrentGun);
 		// Needs at least five bullet icons.
 		for (int i = 0; i < 5; i++)
@@ -242,10 +242,10 @@ public class MouseLook : MonoBehaviour
 
 	}
 
-	private void CalculateZoomMin(int Gun)
+	private void CalculateZoomMin(int gunIndex)
 	{
 		float HighestFOV = 40;
-		float CurrentZoomValue = PreferenceManager.getAirGunZoom(Gun);
+		float CurrentZoomValue = PreferenceManager.getAirGunZoom(gunIndex);
 		// Expects a positive zoom value. Zoom 4 gives minFOV 40 / 4 = 10; values below 1 push
 		// minFOV above the 40° maximum.
 		minFOV = HighestFOV * (1.0f / CurrentZoomValue);
@@ -279,7 +279,7 @@ public class MouseLook : MonoBehaviour
 		CalculateZoomMin(GunSelected);
 		rateOfFire = PreferenceManager.getAirGunRateOfFire(GunSelected);
 		// Needs 24 gun sections; only the selected one stays active. Special guns keep the
-		// previously assigned animator in Left.
+		// previously assigned animator in gunAnimator.
 		for (int i = 0; i < 24; i++)
 		{
 			if (i == GunSelected)
@@ -287,7 +287,7 @@ public class MouseLook : MonoBehaviour
 				GunsSection[i].SetActive(true);
 				if (!isSpecialGun(i))
 				{
-					Left = GunsAnimators[i];
+					gunAnimator = GunsAnimators[i];
 				}
 			}
 
@@ -450,12 +450,12 @@ public class MouseLook : MonoBehaviour
 		else
 		{
 			_SniperAnimator.SetBool("Aim", true);
-			ToggleZoomOld();
+			ZoomIn();
 		}
 	}
 
 	
-	void ToggleZoomOld()
+	void ZoomIn()
 	{
 		if (isZoomed == false)
 		{
@@ -504,8 +504,8 @@ public class MouseLook : MonoBehaviour
 		}
 		else
 		{
-			Left.SetBool("FireUP", true);
-			Left.SetBool("FireDown", false);
+			gunAnimator.SetBool("FireUP", true);
+			gunAnimator.SetBool("FireDown", false);
 		}
 		FireButton[0].SetSprite(18);
 		FireButton[1].SetSprite(18);
@@ -644,8 +644,8 @@ public class MouseLook : MonoBehaviour
 		}
 		else
 		{
-			Left.SetBool("FireUP", true);
-			Left.SetBool("FireDown", false);
+			gunAnimator.SetBool("FireUP", true);
+			gunAnimator.SetBool("FireDown", false);
 		}
 		yield return new WaitForSeconds(rof / (2f * SloMoScale));
 		canFire = true;
@@ -653,10 +653,10 @@ public class MouseLook : MonoBehaviour
 
 	private IEnumerator drawNow()
 	{
-		int C = 0;
-		while (C < 5)
+		int i = 0;
+		while (i < 5)
 		{
-			bullets[C++].gameObject.SetActive(false);
+			bullets[i++].gameObject.SetActive(false);
 		}
 		yield return new WaitForSeconds(0.1f);
 		// Count is shared with reloadBullets, which resets it to 0. With a 2 s reload, the icons
@@ -806,11 +806,11 @@ public class MouseLook : MonoBehaviour
 				}
 				else
 				{
-					if (Left.GetBool("FireUP"))
+					if (gunAnimator.GetBool("FireUP"))
 					{
-						Left.SetBool("FireUP", false);
+						gunAnimator.SetBool("FireUP", false);
 					}
-					Left.SetBool("FireDown", true);
+					gunAnimator.SetBool("FireDown", true);
 					PoolHandler.Instance.spawnShell(shellTransform.position);
 				}
 				StartCoroutine(enableFireWRTRateOfFire(rateOfFire));
@@ -987,8 +987,8 @@ public class MouseLook : MonoBehaviour
         {
 			if (isZoomSlider)
 			{
-                tempY = gesture.DeltaMove.y * (Time.deltaTime * SloMoScale * scopeSlider.rotTol);
-				float zRotate = scopeSlider.transform.localRotation.eulerAngles.z + tempY;
+                dragStepY = gesture.DeltaMove.y * (Time.deltaTime * SloMoScale * scopeSlider.rotTol);
+				float zRotate = scopeSlider.transform.localRotation.eulerAngles.z + dragStepY;
 				zRotate = Mathf.Clamp(zRotate, scopeSlider.lowZRot, scopeSlider.topZRot);
 				scopeSlider.transform.localRotation = Quaternion.Euler(0, 0, zRotate);
 				scopeSlider.UpdateZoomLevel();
@@ -999,15 +999,15 @@ public class MouseLook : MonoBehaviour
 			// Turning slows as the view narrows. The factor is clamp(FOV × 2, 0.75 × default,
 			// default) / default. With default 60, FOV 60 gives 1, and any FOV below 22.5 gives
 			// 0.75.
-			tempX = gesture.DeltaMove.x * (Time.deltaTime * SloMoScale * currentSensitivity) * Speed * (Mathf.Clamp(GetComponent<Camera>().fieldOfView * 2, defaultFOV * 0.75f, defaultFOV) / defaultFOV);
-            tempY = gesture.DeltaMove.y * (Time.deltaTime * SloMoScale * currentSensitivity) * Speed * (Mathf.Clamp(GetComponent<Camera>().fieldOfView * 2, defaultFOV * 0.75f, defaultFOV) / defaultFOV);
+			dragStepX = gesture.DeltaMove.x * (Time.deltaTime * SloMoScale * currentSensitivity) * Speed * (Mathf.Clamp(GetComponent<Camera>().fieldOfView * 2, defaultFOV * 0.75f, defaultFOV) / defaultFOV);
+            dragStepY = gesture.DeltaMove.y * (Time.deltaTime * SloMoScale * currentSensitivity) * Speed * (Mathf.Clamp(GetComponent<Camera>().fieldOfView * 2, defaultFOV * 0.75f, defaultFOV) / defaultFOV);
 			// Targets accumulate raw drag input while the rotation eases toward them. OnFingerDown
 			// resyncs both to the transform, so recoil or scripted turns don't cause a jump on the
 			// next drag.
-			TargetX += tempX;
-			TargetY += tempY;
-			LastX = tempX;
-			LastY = tempY;
+			TargetX += dragStepX;
+			TargetY += dragStepY;
+			LastX = dragStepX;
+			LastY = dragStepY;
 			rotationX = Mathf.LerpAngle(rotationX, TargetX, Time.deltaTime * SloMoScale);
 			rotationY = Mathf.LerpAngle(rotationY, TargetY, Time.deltaTime * SloMoScale);
             // Only pitch is clamped; yaw turns freely.
@@ -1067,7 +1067,7 @@ public class MouseLook : MonoBehaviour
 	public GameObject killShotBullet;
 	public GameObject stickmanModel;
 	EnemyScript enemy;
-	public void PlayKillShot(RaycastHit pos, EnemyScript enemy)
+	public void PlayKillShot(RaycastHit shotHit, EnemyScript enemy)
 	{
 		// The cinematic plays only when no enemy units remain. Earlier kills get only a pooled
 		// blood splat parented to the enemy.
@@ -1089,7 +1089,7 @@ public class MouseLook : MonoBehaviour
 			this.enemy = enemy;
 			hud.gameItems.SetActive(false);
 			hud.hudItems.SetActive(false);
-			StartCoroutine(killShot(pos));
+			StartCoroutine(killShot(shotHit));
 			hud.hudItems.SetActive(false);
 		}
 		else

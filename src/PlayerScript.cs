@@ -231,7 +231,7 @@ public class PlayerScript
         return source.Substring(source.Length - tail_length);
     }
 
-    public string GetIst(string source, int head_length)
+    public string GetFirst(string source, int head_length)
     {
         if (head_length >= source.Length)
             return source;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class PowerMineScript: MonoBehaviour {
-    const int TOTAL_MINES = 15;
+    const int MINES_PER_RING = 15;
     float MINE_RADIUS = MINE_DEFAULT_RADIUS;
     const float MINE_DEFAULT_RADIUS = 10f;
     const float MINE_POS_STEP = 3f;
@@ -37,7 +37,7 @@ public class PowerMineScript: MonoBehaviour {
         
         // rows must be set before the pool is sized, e.g. 5 rows gives 75 mines.
         mineInit();
-        ObjectPool.CreatePool(minePrefab, rows * TOTAL_MINES);
+        ObjectPool.CreatePool(minePrefab, rows * MINES_PER_RING);
     }
 
     public void deployMines()
@@ -51,7 +51,7 @@ public class PowerMineScript: MonoBehaviour {
         // 1: radius 13, damage 20.
         for (int i = 0; i < rows; i++) {
            
-            for (int j = 0; j < TOTAL_MINES; j++)
+            for (int j = 0; j < MINES_PER_RING; j++)
             {
                 // Only empty slots are filled, so deploying again replaces just the destroyed
                 // mines.
@@ -110,9 +110,9 @@ public class PowerMineScript: MonoBehaviour {
             rows = 1;//15 mines
         }
 
-        minesStatus = new bool[rows, TOTAL_MINES];
+        minesStatus = new bool[rows, MINES_PER_RING];
         // The float cast avoids integer division: 360 / 15 gives 24 degrees between mines.
-        angleStep = 360/(float)TOTAL_MINES;
+        angleStep = 360/(float)MINES_PER_RING;
 
     }
 
