@@ -45,8 +45,8 @@ public static class TrafficScene
 		chase.target = walker.transform;
 		guard.AddComponent<AdjustNavmeshOffset> ();
 
-		Transform cam = Scenes.Add<WaypointCam> ("CameraPath").transform;
-		for (int i = 0; i < 3; i++) Scenes.Object ("C" + (i + 1), cam).transform.position = new Vector3 (10 * i, 20, -10);
+		Transform cameraPath = Scenes.Add<WaypointCam> ("CameraPath").transform;
+		for (int i = 0; i < 3; i++) Scenes.Object ("C" + (i + 1), cameraPath).transform.position = new Vector3 (10 * i, 20, -10);
 	}
 
 	static Transform Route (string name, params Vector3[] points) {

@@ -35,16 +35,16 @@ public static class WavesScene
 		spawner.player = player;
 		spawner.hud = player.hudScript;
 		spawner.levelCompleteOrBossShowDelay = 2;
-		Transform at = Scenes.Object ("SpawnPoints").transform;
+		Transform spawnPoints = Scenes.Object ("SpawnPoints").transform;
 		spawner.SADlevelPositionData = new[] { new LevelPositionData {
-			SoldierSpawnPointParent = Points ("SADSoldier", at, "p", new Vector3 (-10, 0, 45), new Vector3 (10, 0, 45)),
-			TankSpawnPointParent = Points ("SADTank", at, "p", new Vector3 (-20, 0, 70), new Vector3 (20, 0, 70)),
-			CopterSpawnPointParent = Points ("SADCopter", at, "p", new Vector3 (0, 20, 80)) } };
+			SoldierSpawnPointParent = Points ("SADSoldier", spawnPoints, "p", new Vector3 (-10, 0, 45), new Vector3 (10, 0, 45)),
+			TankSpawnPointParent = Points ("SADTank", spawnPoints, "p", new Vector3 (-20, 0, 70), new Vector3 (20, 0, 70)),
+			CopterSpawnPointParent = Points ("SADCopter", spawnPoints, "p", new Vector3 (0, 20, 80)) } };
 		// Point A to B: each lane runs across the player's view from its start to its exit
 		spawner.PABlevelPositionData = new[] { new LevelPositionData {
-			SoldierSpawnPointParent = Lanes ("PABSoldier", at, 60, new Vector3 (-40, 0, 40), new Vector3 (-40, 0, 50)),
-			TankSpawnPointParent = Lanes ("PABTank", at, 120, new Vector3 (-80, 0, 70)),
-			CopterSpawnPointParent = Lanes ("PABCopter", at, 300, new Vector3 (-200, 20, 90)) } };
+			SoldierSpawnPointParent = Lanes ("PABSoldier", spawnPoints, 60, new Vector3 (-40, 0, 40), new Vector3 (-40, 0, 50)),
+			TankSpawnPointParent = Lanes ("PABTank", spawnPoints, 120, new Vector3 (-80, 0, 70)),
+			CopterSpawnPointParent = Lanes ("PABCopter", spawnPoints, 300, new Vector3 (-200, 20, 90)) } };
 
 		EnemySoldierScript soldier = Enemy<EnemySoldierScript> ("Soldier");
 		soldier.stepSound = Sound ("StepSound", soldier, 0.5f);
