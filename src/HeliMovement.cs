@@ -44,7 +44,7 @@ public class HeliMovement : MonoBehaviour {
 			
 		}
 		
-		TargetPoint = new Vector3 (EndPoint.position.x , EndPoint.position.y , EndPoint.position.z);
+		TargetPoint = EndPoint.position;
 		targetRotation = Quaternion.LookRotation(EndPoint.forward);
 		
 		while(boss && boss.IsAlive && Vector3.Distance(TargetPoint,transform.position) > Threshold){	
@@ -88,7 +88,7 @@ public class HeliMovement : MonoBehaviour {
 			yield return null;		
 		}
 
-		TargetPoint = new Vector3 (StartPoint.x, StartPoint.y , StartPoint.z);
+		TargetPoint = StartPoint;
 		
 		while (Vector3.Distance (TargetPoint, transform.position) > Threshold) {
 			
