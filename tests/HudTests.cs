@@ -1,4 +1,4 @@
-// Player damage, shield and death and the HUD's buttons through the ship scene.
+// Player damage, shield and death, and the HUD's buttons, through the ship scene.
 using UnityEngine;
 using Xunit;
 
